@@ -672,9 +672,9 @@ namespace SmartUpdate
                     // Sections are numbered from one with two digits: "01", "02", and so on.
                     section = (i+1).ToString("00");
                     updateTemp = new UpdateInfo(section);
-                    // Updates postponed today are left out, so Install Later hides them until the
-                    // next day.
-                    if(!SameDay(updateTemp.lastPrompted))
+                    // Invalid sections and updates postponed today are left out, so Install Later
+                    // hides them until the next day.
+                    if(updateTemp.IsValid && !SameDay(updateTemp.lastPrompted))
                     {
                         if(!InsertUpdateIntoArray(ref updateTemp))
                         {
@@ -734,6 +734,10 @@ namespace SmartUpdate
 
             for(i=numberOfAvailableUpdates -2; i >= 0; --i)
             {
+                if(aUpdates[i] != null && aUpdates[i].version == null)
+                {
+                    continue;   // a default slot that no update has claimed
+                }
                 if(aUpdates[i] != null && aUpdates[i].version.CompareVersions(update.version) == VersionInfo.CompResult.A_GT_B)
                 {
                     aUpdates[i+1] = aUpdates[i];
@@ -976,12 +980,13 @@ namespace SmartUpdate
 		
 		#region Form Methods and Properties
         /// <summary>
-        /// Cancels every close that does not come through ForceClose. Together with the hidden
+        /// Cancels every close that does not come through ForceClose or a button's DialogResult
+        /// (Mono raises the closing event as soon as DialogResult is set). Together with the hidden
         /// control box, this means the user must pick one of the two buttons.
         /// </summary>
         private void SmartUpdateDlg_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            if(okayToClose == false)
+            if(okayToClose == false && this.DialogResult == DialogResult.None)
             {
                 e.Cancel = true;
             }
