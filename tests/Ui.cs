@@ -15,11 +15,17 @@ namespace Tests
     {
         public static readonly string Bin = Path.GetDirectoryName(typeof(Ui).Assembly.Location) + "/";
 
-        /// <summary>A new practice folder with an Installs folder, named by a new stand-in settings file.</summary>
-        public static string NewPractice()
+        /// <summary>
+        /// A new practice folder with an Installs folder, named by a new stand-in settings file;
+        /// with sample, a copy of the sample practice's files.
+        /// </summary>
+        public static string NewPractice(bool sample = false)
         {
             string dir = Path.Combine(Path.GetTempPath(), "practice-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "Installs"));
+            if (sample)
+                foreach (string file in Directory.GetFiles(Path.Combine(Bin, "../stubs/sample/practice")))
+                    File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
             string settings = Path.Combine(dir, "settings.ini");
             File.WriteAllText(settings, "[General]\r\nPath=" + dir + "/\r\nEXEPATH=" + Bin + "\r\n");
             Environment.SetEnvironmentVariable("DTX_SETTINGS", settings);

@@ -420,7 +420,7 @@ namespace RptPracticeDiagnostic
 
             // Only providers loaded here can enter m_providerCollection. ProviderIsDentist also
             // consults this collection for its fallback.
-            m_providers = ProviderRecord.LoadByType((short)Dtx.PORep.EProviderType.DENTIST);
+            m_providers = ProviderRecord.LoadByType((short)Dtx.PORep.EProviderType.Dentist);
             // The entries are comma-separated id lists. An empty setting splits into one empty
             // string, so both arrays always have at least one element.
             string assignedDents = InfFuncs.GetPrivateInfEntry("REPORT", "AssignDentist", "");
@@ -1111,7 +1111,7 @@ namespace RptPracticeDiagnostic
                 for (int i = 0; i < m_providers.Count && !retVal; i++)
                 {
                     ProviderRecord provider = m_providers[i] as ProviderRecord;
-                    if (string.Compare(provider.ProviderId, providerId) == 0 && provider.ProviderType == EProviderType.DENTIST)
+                    if (string.Compare(provider.ProviderId, providerId) == 0 && provider.ProviderType == EProviderType.Dentist)
                         retVal = true;
                 }
             }

@@ -99,7 +99,7 @@ public class DatabaseData
    /// </summary>
    public void LoadDialogData()
    {
-      m_providers = ProviderRecord.LoadByType((short)Dtx.PORep.Entities.ResProviderType.Dentist);
+      m_providers = ProviderRecord.LoadByType((short)Dtx.PORep.EProviderType.Dentist);
       m_billingTypes = DefBillingTypeRecord.LoadAll();
       // Patient id 0 selects the practice-wide continuing care types; FillSelectedCCTypes indexes
       // this collection by position.
@@ -302,7 +302,7 @@ public class DatabaseData
       return success;
    }
 
-   private decimal GetPercentFromValues(decimal neumerator, decimal denominator)
+   public decimal GetPercentFromValues(decimal neumerator, decimal denominator)
    {
       return GetPercentFromValues(neumerator, denominator, 1);
    }

@@ -1,8 +1,8 @@
 using System;
-using Rallato.PORep.Finance;
-using Rallato.PORep.Production;
-using Rallato.Persist;
-using Rallato.PORep.Setting;
+using Dtx.PORep.Finance;
+using Dtx.PORep.Production;
+using Dtx.Persist;
+using Dtx.PORep.Setting;
 
 namespace RptPracticeDiagnostic
 {
@@ -157,7 +157,7 @@ namespace RptPracticeDiagnostic
             bool succeeded = true;
             try
             {
-                EntityCollection agingRecords = Rallato.PORep.Finance.AgingRecord.LoadAll();
+                EntityCollection agingRecords = Dtx.PORep.Finance.AgingRecord.LoadAll();
 
                 if (!repStatusForm.ShowProgress("A/R Balance Data - " + System.DateTime.Now.ToString()))
                 {
@@ -242,8 +242,8 @@ namespace RptPracticeDiagnostic
                     // previous claim's amount.
                     balance = 0;
 
-                    if (record.InsType == (short)Rallato.PORep.Setting.Insurance.InsType.Dependent ||
-                        record.InsType == (short)Rallato.PORep.Setting.Insurance.InsType.Other)
+                    if (record.InsType == (short)Dtx.PORep.Setting.Insurance.InsType.Dependent ||
+                        record.InsType == (short)Dtx.PORep.Setting.Insurance.InsType.Other)
                     {
                         balance = record.TotalBilled;
                     }

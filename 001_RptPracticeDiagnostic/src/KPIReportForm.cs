@@ -1,17 +1,17 @@
-using Rallato.Common.Interfaces.Settings;
+using Dtx.Common.Interfaces.Settings;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Rallato.Customizer;
-using Rallato.Customizer.ThemeManager;
-using Rallato.PORep;
-using Rallato.PORep.Practice;
+using Dtx.Customizer;
+using Dtx.Customizer.ThemeManager;
+using Dtx.PORep;
+using Dtx.PORep.Practice;
 using SeltaNorSettingsManager;
-using Rallato.XMLEngine;
-using Rallato.Shared.Nondb;
+using Dtx.XMLEngine;
+using Dtx.Shared.Nondb;
 
 
 namespace RptPracticeDiagnostic
@@ -106,7 +106,7 @@ namespace RptPracticeDiagnostic
 
 		private void KPIReportForm_Load(object sender, EventArgs e)
 		{
-			Rallato.Customizer.Customization.Apply(this, ECustomizationType.cuAllLocal);
+			Dtx.Customizer.Customization.Apply(this, ECustomizationType.cuAllLocal);
 			this.DoExtraContructionStuff();
 		}
 
@@ -222,7 +222,7 @@ namespace RptPracticeDiagnostic
 			int i = 0;
 
 			//get billing types
-			foreach( Rallato.PORep.Misc.DefBillingTypeRecord bt in 
+			foreach( Dtx.PORep.Misc.DefBillingTypeRecord bt in 
 				m_databaseData.BillingTypes)
 			{
 				i ++;

@@ -134,7 +134,7 @@ namespace RptPracticeDiagnostic
             m_engine = new XLMGenerator();
 
             // get the database path to saved xml files
-            string filepath = RegFuncs.GetDentrixDbPath();
+            string filepath = RegFuncs.GetPelneroDbPath();
 
             // create the xml variables
             m_xmlProdDoc = new XmlDocument();

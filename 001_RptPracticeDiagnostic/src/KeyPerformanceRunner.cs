@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Rallato.Common;
-using Rallato.crPrint;
-using Rallato.Shared.Legacy;
-using Rallato.Shared.Nondb;
+using Dtx.Common;
+using Dtx.crPrint;
+using Dtx.Shared.Legacy;
+using Dtx.Shared.Nondb;
 
 namespace RptPracticeDiagnostic
 {
@@ -25,7 +25,7 @@ namespace RptPracticeDiagnostic
       private KeyPerformance m_KeyPerformanceReport;
       private KeyPrefDetail m_KeyPrefDetailReport;
       private bool m_includeCoverPage;
-      private Rallato.crPrint.crReport[] m_crReportArray;
+      private Dtx.crPrint.crReport[] m_crReportArray;
 
       /// <summary>
       /// The cover page option is read once here. Later changes to the filter options do not affect
@@ -191,7 +191,7 @@ namespace RptPracticeDiagnostic
             try
             {
                string timeStr = GetTimeString();
-               string attachmentDir = RegFuncs.GetDatabasePath() + @"DocFiles\";
+               string attachmentDir = RegFuncs.GetPelneroDbPath() + @"DocFiles\";
                if (!Directory.Exists(attachmentDir))
                {
                   Directory.CreateDirectory(attachmentDir);
@@ -200,7 +200,7 @@ namespace RptPracticeDiagnostic
                string performance = attachmentDir + "KPIKeyPerformance" + timeStr + ".PDF";
                string detail = attachmentDir + "KPIDetail" + timeStr + ".PDF";
                CreatePDFDocuments(coverPage, performance, detail);
-               Rallato.Shared.Nondb.EmailData emailData = new Rallato.Shared.Nondb.EmailData();
+               Dtx.Shared.Nondb.EmailData emailData = new Dtx.Shared.Nondb.EmailData();
                // attachments
                if (m_includeCoverPage)
                {
@@ -461,7 +461,7 @@ namespace RptPracticeDiagnostic
             }
 
             System.Diagnostics.ProcessStartInfo procStartInfo = null;
-            string pelneroDirectory = Rallato.BizRules.RegFuncs.GetPelneroPath();
+            string pelneroDirectory = Dtx.BizRules.RegFuncs.GetPelneroPath();
             System.Diagnostics.Process p = null;
             // sending the documents to the PDF file to the Document Center
             // sending the coverpage

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Dtx.XMLEngine;
+using RptPracticeDiagnostic;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Gathering the figures of the sample practice as of 20 November 2026.</summary>
+    public class PracticeDataTests : IDisposable
+    {
+        private readonly string practice = Ui.NewPractice(sample: true);
+
+        public void Dispose()
+        {
+            Directory.Delete(practice, true);
+        }
+
+        /// <summary>The default options (by entry date, fiscal year from July), changed by change.</summary>
+        internal static KPIOption Options(Action<KPIOption> change = null)
+        {
+            var gen = new XLMGenerator();
+            var options = (KPIOption)gen.ToClass(typeof(KPIOption), gen.ToXML(KPISettingManager.TheInstance.GetDefaultTheme()));
+            options.SpecificDay = new DateTime(2026, 11, 20);
+            options.AllDentistIDs = new List<string> { "DDS1", "DDS2" };
+            options.AllHygienistIDs = new List<string> { "HYG1" };
+            options.AllBillingTypeIDs = new List<int> { 1, 2 };
+            if (change != null)
+                change(options);
+            return options;
+        }
+
+        private static DatabaseData Gather(KPIOption options, bool cancel = false)
+        {
+            var data = new DatabaseData();
+            data.LoadDialogData();
+            data.InitStructuresAndDates(options);
+            using (var status = new ReportStatusForm())
+            {
+                status.Show();
+                if (cancel)
+                    ((Button)status.Controls["cancelButton"]).PerformClick();
+                Assert.Equal(!cancel, data.LoadDatabaseData(status));
+            }
+            return data;
+        }
+
+        [Fact]
+        public void GathersTheFiguresOfAPractice()
+        {
+            DatabaseData data = Gather(Options());
+            ProductionData production = data.m_allProviders.ProductionData;
+
+            Assert.Equal(new DateTime(2026, 7, 1), data.m_firstDayOfYear);
+            Assert.Equal(new[] { 500m, 1200m, 2700m }, new[] { production.MTD_prevTotalDentistProduction, production.MTD_totalDentistProduction, production.YTD_totalDentistProduction });
+            Assert.Equal(new[] { 120m, 95m, 215m }, new[] { production.MTD_prevTotalHygienistProduction, production.MTD_totalHygienistProduction, production.YTD_totalHygienistProduction });
+            // The courtesy discount counts as production, the finance charge too.
+            Assert.Equal(-45m, production.MTD_productionAdjustments);
+            Assert.Equal(-350m, data.m_allProviders.CollectionsData.MTD_totalCollections);
+            Assert.Equal(-650m, data.m_allProviders.CollectionsData.YTD_totalCollections);
+            // Two dentists on the weekdays of November less the 26th, a practice holiday.
+            Assert.Equal(40m, data.m_allProviders.MTD_totalDentistAvailableDays);
+            Assert.Equal(1m, data.m_allProviders.MTD_prevTotalBrokenAppointments);
+            Assert.Equal(2850m, data.AR_balanceData.MTD_ActualAR_Balance);
+            Assert.Equal(600m, data.AR_balanceData.MTD_PendingClaim_Balance);
+            Assert.Equal(1, data.Patient_Data.MTD_newPatients);
+            Assert.Equal(1, data.Patient_Data.MTD_newPatientsReferredBYPatient);
+        }
+
+        [Fact]
+        public void ProcedureDateAndCalendarYearMoveTheFigures()
+        {
+            ProductionData byDate = Gather(Options(o => o.ByEntryDate = false)).m_allProviders.ProductionData;
+            Assert.Equal(900m, byDate.MTD_prevTotalDentistProduction);
+            Assert.Equal(800m, byDate.MTD_totalDentistProduction);
+
+            DatabaseData calendar = Gather(Options(o => o.ByFiscalYear = false));
+            Assert.Equal(new DateTime(2026, 1, 1), calendar.m_firstDayOfYear);
+            Assert.Equal(3000m, calendar.m_allProviders.ProductionData.YTD_totalDentistProduction);
+            Assert.Equal(11, calendar.YTD_Multiplier);
+        }
+
+        [Fact]
+        public void OnlySelectedProvidersAndBillingTypesCount()
+        {
+            ProductionData noDentists = Gather(Options(o =>
+            {
+                o.AllDentists = false;
+                o.DentistsSelected = new List<string> { "DDS2" };
+            })).m_allProviders.ProductionData;
+            Assert.Equal(0m, noDentists.MTD_totalDentistProduction);
+            Assert.Equal(95m, noDentists.MTD_totalHygienistProduction);
+
+            ProductionData insurance = Gather(Options(o =>
+            {
+                o.AllBillingTypes = false;
+                o.BillingTypesSelected = new List<int> { 2 };
+            })).m_allProviders.ProductionData;
+            Assert.Equal(800m, insurance.MTD_totalDentistProduction);
+            Assert.Equal(0m, insurance.MTD_totalHygienistProduction);
+        }
+
+        [Fact]
+        public void CancelInTheStatusWindowStopsTheGathering()
+        {
+            Gather(Options(), cancel: true);
+        }
+    }
+}
