@@ -2,6 +2,7 @@
 // program does, and prints what it returns.
 using System;
 using System.Windows.Forms;
+using RptPracticeDiagnostic;
 using SmartUpdate;
 
 namespace Host
@@ -20,8 +21,12 @@ namespace Host
                 case "update-startup":
                     Console.WriteLine(SmartUpdateDlg.CheckForUpdates(0));
                     return 0;
+                case "advisor":
+                    DatabaseData data = PracticeAdvisorReport.GatherData();
+                    Console.WriteLine(data == null ? "canceled" : "figures gathered as of " + data.m_asOfDate.ToShortDateString());
+                    return 0;
                 default:
-                    Console.Error.WriteLine("usage: host.exe update-list | update-startup");
+                    Console.Error.WriteLine("usage: host.exe update-list | update-startup | advisor");
                     return 2;
             }
         }

@@ -39,26 +39,36 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs call; the first window that opens meanwhile is handed to onShown, once. Any window
-        /// after it (an error message) is closed, so that a failing test ends.
+        /// Runs call; the first window that opens meanwhile is handed to onShown, once. A modal
+        /// window after it (an error message) is closed, so that a failing test ends.
         /// </summary>
         public static T WhenShown<T>(Func<T> call, Action<Form> onShown)
         {
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var timer = new Timer { Interval = 50 };
-            bool done = false;
+            bool done = false, busy = false;
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible);
+                Form form = busy ? null : Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible);
                 if (form == null) return;
                 before.Add(form);
-                if (done) { form.Close(); return; }
-                done = true;
+                if (done)
+                {
+                    if (form.Modal) form.Close();
+                    return;
+                }
+                done = busy = true;
                 onShown(form);
+                busy = false;
             };
             timer.Start();
             try { return call(); }
             finally { timer.Dispose(); }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
         }
 
         public static IEnumerable<T> All<T>(Control parent) where T : Control

@@ -9,7 +9,7 @@ using Dtx.Customizer;
 using Dtx.Customizer.ThemeManager;
 using Dtx.PORep;
 using Dtx.PORep.Practice;
-using SeltaNorSettingsManager;
+using Dtx.BizRules;
 using Dtx.XMLEngine;
 using Dtx.Shared.Nondb;
 
