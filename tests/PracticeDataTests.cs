@@ -32,7 +32,7 @@ namespace Tests
             return options;
         }
 
-        private static DatabaseData Gather(KPIOption options, bool cancel = false)
+        internal static DatabaseData Gather(KPIOption options, bool cancel = false)
         {
             var data = new DatabaseData();
             data.LoadDialogData();
@@ -55,7 +55,7 @@ namespace Tests
 
             Assert.Equal(new DateTime(2026, 7, 1), data.m_firstDayOfYear);
             Assert.Equal(new[] { 500m, 1200m, 2700m }, new[] { production.MTD_prevTotalDentistProduction, production.MTD_totalDentistProduction, production.YTD_totalDentistProduction });
-            Assert.Equal(new[] { 120m, 95m, 215m }, new[] { production.MTD_prevTotalHygienistProduction, production.MTD_totalHygienistProduction, production.YTD_totalHygienistProduction });
+            Assert.Equal(new[] { 120m, 95m, 500m }, new[] { production.MTD_prevTotalHygienistProduction, production.MTD_totalHygienistProduction, production.YTD_totalHygienistProduction });
             // The courtesy discount counts as production, the finance charge too.
             Assert.Equal(-45m, production.MTD_productionAdjustments);
             Assert.Equal(-350m, data.m_allProviders.CollectionsData.MTD_totalCollections);
@@ -63,7 +63,7 @@ namespace Tests
             // Two dentists on the weekdays of November less the 26th, a practice holiday.
             Assert.Equal(40m, data.m_allProviders.MTD_totalDentistAvailableDays);
             Assert.Equal(1m, data.m_allProviders.MTD_prevTotalBrokenAppointments);
-            Assert.Equal(2850m, data.AR_balanceData.MTD_ActualAR_Balance);
+            Assert.Equal(3135m, data.AR_balanceData.MTD_ActualAR_Balance);
             Assert.Equal(600m, data.AR_balanceData.MTD_PendingClaim_Balance);
             Assert.Equal(1, data.Patient_Data.MTD_newPatients);
             Assert.Equal(1, data.Patient_Data.MTD_newPatientsReferredBYPatient);

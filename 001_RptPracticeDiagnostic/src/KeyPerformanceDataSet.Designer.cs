@@ -11,10 +11,8 @@ namespace RptPracticeDiagnostic {
     [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
     public partial class KeyPerformanceDataSet : System.Data.DataSet {
         
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class AgedAccountsRow : global::System.Data.DataRow {
             
-            private AgedAccountsDataTable tableAgedAccounts;
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string ARpercentCurrent {

@@ -380,7 +380,7 @@ namespace RptPracticeDiagnostic
             RowInformationRow["CurrentMonth"] = Dtx.ReportBase.Utilities.GetMoneyString(m_allProviders.ProductionData.MTD_totalHygienistProduction);
             RowInformationRow["CurMonthPercent"] = m_allProviders.ProductionData.MTD_totalHygienistProduction_percent.ToString() + "%";
             RowInformationRow["YTD_Month"] = Dtx.ReportBase.Utilities.GetMoneyString(m_allProviders.ProductionData.YTD_totalHygienistProduction);
-            RowInformationRow["YTD_MonthPercent"] = m_allProviders.ProductionData.MTD_totalHygienistProduction_percent.ToString() + "%";
+            RowInformationRow["YTD_MonthPercent"] = m_allProviders.ProductionData.YTD_totalHygienistProduction_percent.ToString() + "%";
             RowInformationRow["ExtraMonth"] = "???";
             RowInformationRow["ExtraMonthPercent"] = "???";
             m_RowInformationDataTable.Rows.Add(RowInformationRow);
@@ -398,7 +398,7 @@ namespace RptPracticeDiagnostic
             RowInformationRow["CurrentMonth"] = Dtx.ReportBase.Utilities.GetMoneyString(m_allProviders.ProductionData.MTD_totalDentistProduction);
             RowInformationRow["CurMonthPercent"] = m_allProviders.ProductionData.MTD_totalDentistProduction_percent.ToString() + "%";
             RowInformationRow["YTD_Month"] = Dtx.ReportBase.Utilities.GetMoneyString(m_allProviders.ProductionData.YTD_totalDentistProduction);
-            RowInformationRow["YTD_MonthPercent"] = m_allProviders.ProductionData.MTD_totalDentistProduction_percent.ToString() + "%";
+            RowInformationRow["YTD_MonthPercent"] = m_allProviders.ProductionData.YTD_totalDentistProduction_percent.ToString() + "%";
             RowInformationRow["ExtraMonth"] = "???";
             RowInformationRow["ExtraMonthPercent"] = "???";
             m_RowInformationDataTable.Rows.Add(RowInformationRow);

@@ -75,6 +75,7 @@ namespace Dtx.PORep.Practice
 
         public PracticeRecord()
         {
+            Title = Street = Street2 = City = State = Zip = Phone = "";
             FiscalMonth = 1;
             if (s_loading)
                 return;     // a row being read from the table
@@ -84,7 +85,13 @@ namespace Dtx.PORep.Practice
                 PracticeRecord row = Table.Rows<PracticeRecord>().FirstOrDefault();
                 if (row != null)
                 {
-                    Name = row.Name;
+                    Title = row.Title;
+                    Street = row.Street;
+                    Street2 = row.Street2;
+                    City = row.City;
+                    State = row.State;
+                    Zip = row.Zip;
+                    Phone = row.Phone;
                     FiscalMonth = row.FiscalMonth;
                 }
             }
@@ -94,7 +101,13 @@ namespace Dtx.PORep.Practice
             }
         }
 
-        public string Name { get; set; }
+        public string Title { get; set; }
+        public string Street { get; set; }
+        public string Street2 { get; set; }
+        public string City { get; set; }
+        public string State { get; set; }
+        public string Zip { get; set; }
+        public string Phone { get; set; }
         public short FiscalMonth { get; set; }
     }
 

@@ -68,6 +68,11 @@ namespace Dtx.Shared.Nondb
         {
             return date.ToString(format);
         }
+
+        public static string DateToString(DateTime date)
+        {
+            return DateToString(date, "MM/dd/yyyy");
+        }
     }
 }
 
