@@ -22,11 +22,13 @@ namespace Host
                     Console.WriteLine(SmartUpdateDlg.CheckForUpdates(0));
                     return 0;
                 case "advisor":
-                    DatabaseData data = PracticeAdvisorReport.GatherData();
-                    Console.WriteLine(data == null ? "canceled" : "figures gathered as of " + data.m_asOfDate.ToShortDateString());
+                    PracticeAdvisorReport.Preview();
+                    return 0;
+                case "advisor-print":
+                    PracticeAdvisorReport.Print();
                     return 0;
                 default:
-                    Console.Error.WriteLine("usage: host.exe update-list | update-startup | advisor");
+                    Console.Error.WriteLine("usage: host.exe update-list | update-startup | advisor | advisor-print");
                     return 2;
             }
         }

@@ -27,6 +27,8 @@ namespace Tests
             options.AllDentistIDs = new List<string> { "DDS1", "DDS2" };
             options.AllHygienistIDs = new List<string> { "HYG1" };
             options.AllBillingTypeIDs = new List<int> { 1, 2 };
+            options.AllContinuingCareTypesStrings = new List<string> { "PROPHY", "PERIO" };
+            options.ContinuingCareTypesSelectedStrings = new string[0];
             if (change != null)
                 change(options);
             return options;

@@ -20,8 +20,6 @@ namespace Tests
 
         private static KeyPerformanceFormatter Format(KPIOption options)
         {
-            options.AllContinuingCareTypesStrings = new List<string> { "PROPHY", "PERIO" };
-            options.ContinuingCareTypesSelectedStrings = new string[0];
             DatabaseData data = PracticeDataTests.Gather(options);
             var formatter = new KeyPerformanceFormatter(data.m_allProviders, data);
             formatter.GatherData();

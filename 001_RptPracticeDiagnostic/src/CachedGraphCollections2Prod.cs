@@ -12,7 +12,7 @@ namespace RptPracticeDiagnostic
     /// Cached report wrapper: the engine asks this component for a fresh report and for caching
     /// rules instead of building GraphCollections2Prod directly.
     /// </summary>
-    [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+    [ToolboxBitmap(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public class CachedGraphCollections2Prod : Component, ICachedReport
     {
         public CachedGraphCollections2Prod()

@@ -7,6 +7,7 @@ using Dtx.Common;
 using Dtx.crPrint;
 using Dtx.Shared.Legacy;
 using Dtx.Shared.Nondb;
+using PracticeAdvisorUtils;
 
 namespace RptPracticeDiagnostic
 {
@@ -191,7 +192,7 @@ namespace RptPracticeDiagnostic
             try
             {
                string timeStr = GetTimeString();
-               string attachmentDir = RegFuncs.GetPelneroDbPath() + @"DocFiles\";
+               string attachmentDir = Dtx.BizRules.RegFuncs.GetPelneroDbPath() + @"DocFiles\";
                if (!Directory.Exists(attachmentDir))
                {
                   Directory.CreateDirectory(attachmentDir);

@@ -4,10 +4,29 @@ namespace RptPracticeDiagnostic
 {
     /// <summary>
     /// The Practice Advisor report as the practice program starts it: the options dialog, then
-    /// the practice's figures gathered under the chosen options, in the order DatabaseData needs.
+    /// the practice's figures gathered under the chosen options, in the order DatabaseData needs,
+    /// then the report set previewed (and saved to the history) or the main report printed.
     /// </summary>
     public static class PracticeAdvisorReport
     {
+        public static void Preview()
+        {
+            DatabaseData data = GatherData();
+            if (data != null)
+            {
+                new KeyPerformanceRunner(data.m_allProviders, data).PreviewKeyPerformanceReport();
+            }
+        }
+
+        public static void Print()
+        {
+            DatabaseData data = GatherData();
+            if (data != null)
+            {
+                new KeyPerformanceRunner(data.m_allProviders, data).PrintKeyPerformanceReport();
+            }
+        }
+
         /// <summary>The gathered figures, or null when the dialog or the gathering was canceled or failed.</summary>
         public static DatabaseData GatherData()
         {

@@ -12,7 +12,6 @@ namespace Dtx
     internal static class NamespaceMarker { }
 }
 namespace Dtx.Truncation { internal static class NamespaceMarker { } }
-namespace Dtx.Common { internal static class NamespaceMarker { } }
 namespace Dtx.BizRules.Production { internal static class NamespaceMarker { } }
 namespace Dtx.BizRules.Practice { internal static class NamespaceMarker { } }
 namespace Dtx.PORep.Access { internal static class NamespaceMarker { } }
