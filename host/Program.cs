@@ -27,8 +27,11 @@ namespace Host
                 case "advisor-print":
                     PracticeAdvisorReport.Print();
                     return 0;
+                case "advisor-history":
+                    new AdvisorHistoryReport().ShowDialog();
+                    return 0;
                 default:
-                    Console.Error.WriteLine("usage: host.exe update-list | update-startup | advisor | advisor-print");
+                    Console.Error.WriteLine("usage: host.exe update-list | update-startup | advisor | advisor-print | advisor-history");
                     return 2;
             }
         }

@@ -6,6 +6,7 @@ using System.IO;
 using Dtx.Shared.Legacy; //for Password
 using Dtx.Shared.Nondb; //for DateUtilities
 using Dtx.BizRules; //for RegFuncs
+using PracticeAdvisorUtils;
 
 
 namespace RptPracticeDiagnostic
@@ -118,6 +119,7 @@ namespace RptPracticeDiagnostic
 
             String[] dirlist =
                 Directory.GetDirectories(this.m_AdvisorReportsFolder, "Advisor*");
+            Array.Sort(dirlist, StringComparer.OrdinalIgnoreCase);   // sorted as Windows lists them
             String dirpath = "";
 
             int i = 0;
@@ -140,6 +142,7 @@ namespace RptPracticeDiagnostic
 
                 fileList = 
                     Directory.GetFiles(dirpath, "Advisor*");
+                Array.Sort(fileList, StringComparer.OrdinalIgnoreCase);
 
                 //newest files first, so reverse
                 for (fileIndex = fileList.Length-1; fileIndex >= 0; fileIndex--)
@@ -302,8 +305,8 @@ namespace RptPracticeDiagnostic
 
                 //strip out the date stamp and return it and nothing (except digits) else.
 
-            //strip out the filename and the path (end of path is backslash)
-            int lastIndex = pathAndFileName.LastIndexOf('\\');
+            //strip out the filename and the path (end of path is a backslash or the platform's separator)
+            int lastIndex = pathAndFileName.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
             lastIndex++;
             // With a trailing backslash the index would run past the end, so it is pulled back to
             // the last character. Substring then returns a single character rather than throwing.

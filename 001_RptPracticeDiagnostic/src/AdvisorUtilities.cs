@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
+using CrystalDecisions.CrystalReports.Engine;
 using Dtx.BizRules;
+using Dtx.crPrint;
 
 namespace PracticeAdvisorUtils
 {
@@ -29,6 +33,63 @@ namespace PracticeAdvisorUtils
             string folder = Path.Combine(AdvisorReportFolder(), ADVISOR + date.ToString("yyyyMMdd"));
             Directory.CreateDirectory(folder);
             return folder;
+        }
+
+        /// <summary>A day's label, "MM/dd/yyyy", back to its folder stamp yyyyMMdd; "" when it does not parse.</summary>
+        public static string ParseMonthYearString(string day)
+        {
+            return ParseStamp(day, "MM/dd/yyyy", "yyyyMMdd");
+        }
+
+        /// <summary>A run's label, "MM/dd/yyyy hh:mm tt", back to its stamp yyyyMMddHHmm; "" when it does not parse.</summary>
+        public static string ParseDateString(string dateTime)
+        {
+            return ParseStamp(dateTime, "MM/dd/yyyy hh:mm tt", "yyyyMMddHHmm");
+        }
+
+        private static string ParseStamp(string text, string labelFormat, string stampFormat)
+        {
+            DateTime date;
+            return DateTime.TryParseExact(text, labelFormat, CultureInfo.CurrentCulture, DateTimeStyles.None, out date)
+                ? date.ToString(stampFormat) : "";
+        }
+
+        /// <summary>Shows the reports of the run's archive fileName (without ".zip") in the folder path.</summary>
+        public static void PreviewReports(string path, string fileName)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), fileName + "-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                ZipFile.ExtractToDirectory(path + "\\" + fileName + ".zip", folder);
+                using (ZipArchive zip = ZipFile.OpenRead(path + "\\" + fileName + ".zip"))
+                {
+                    crReport[] reports = zip.Entries.Select(entry =>
+                    {
+                        var report = new ReportDocument();
+                        report.Load(Path.Combine(folder, entry.FullName));
+                        var saved = new crReport();
+                        saved.Populate(report.DataSource, report, Path.GetFileNameWithoutExtension(entry.FullName));
+                        return saved;
+                    }).ToArray();
+                    CR_Runner.ResetDialog();
+                    CR_Runner.GetPrintPreviewDlg(reports).PreviewReport();
+                    CR_Runner.ResetDialog();
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>Deletes the run's archive, and its day folder once that is empty.</summary>
+        public static void DeleteReport(string path, string fileName)
+        {
+            File.Delete(path + "\\" + fileName + ".zip");
+            if (Directory.GetFileSystemEntries(path).Length == 0)
+            {
+                Directory.Delete(path);
+            }
         }
 
         /// <summary>Archives the files that exist into a new archive of the run; the others are skipped.</summary>
