@@ -58,17 +58,19 @@ namespace PracticeAdvisorUtils
         public static void PreviewReports(string path, string fileName)
         {
             string folder = Path.Combine(Path.GetTempPath(), fileName + "-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
             try
             {
-                ZipFile.ExtractToDirectory(path + "\\" + fileName + ".zip", folder);
                 using (ZipArchive zip = ZipFile.OpenRead(path + "\\" + fileName + ".zip"))
                 {
                     crReport[] reports = zip.Entries.Select(entry =>
                     {
+                        string file = Path.Combine(folder, entry.FullName);
+                        entry.ExtractToFile(file);
                         var report = new ReportDocument();
-                        report.Load(Path.Combine(folder, entry.FullName));
+                        report.Load(file);
                         var saved = new crReport();
-                        saved.Populate(report.DataSource, report, Path.GetFileNameWithoutExtension(entry.FullName));
+                        saved.Populate(report.DataSource, report, Path.GetFileNameWithoutExtension(file));
                         return saved;
                     }).ToArray();
                     CR_Runner.ResetDialog();

@@ -21,6 +21,32 @@ namespace Dtx.Shared.Legacy.Appointment { internal static class NamespaceMarker 
 
 namespace Dtx.PORep
 {
+    /// <summary>
+    /// The dated entries of a guarantor's account, queried alike: on or after a date (the
+    /// procedure or payment date, or the entry date), and by guarantor.
+    /// </summary>
+    public abstract class LedgerRecord<T> where T : LedgerRecord<T>, new()
+    {
+        public int GuarId { get; set; }
+        public DateTime Date { get; set; }
+        public DateTime CreateDate { get; set; }
+
+        public static EntityCollection SelectByGreaterThanCreateDate(DateTime date)
+        {
+            return Table.Select<T>(r => r.CreateDate >= date);
+        }
+
+        public static EntityCollection SelectByGreaterThanDate(DateTime date)
+        {
+            return Table.Select<T>(r => r.Date >= date);
+        }
+
+        public static EntityCollection ByGuarID(int guarId)
+        {
+            return Table.Select<T>(r => r.GuarId == guarId);
+        }
+    }
+
     /// <summary>Dentist 1, hygienist 2.</summary>
     public enum EProviderType { Dentist = 1, Hygienist = 2 }
 
@@ -168,53 +194,28 @@ namespace Dtx.PORep.Production
         }
     }
 
-    public class CompletedProcedureRecord
+    public class CompletedProcedureRecord : LedgerRecord<CompletedProcedureRecord>
     {
         public int PatientId { get; set; }
         public string ProviderId { get; set; }
-        public int GuarId { get; set; }
-        public DateTime Date { get; set; }
-        public DateTime CreateDate { get; set; }
         /// <summary>The treatment-plan date; absent (before 1800) for unplanned work.</summary>
         public DateTime TpDate { get; set; }
         public decimal Amount { get; set; }
-
-        public static EntityCollection SelectByGreaterThanCreateDate(DateTime date)
-        {
-            return Table.Select<CompletedProcedureRecord>(r => r.CreateDate >= date);
-        }
-
-        public static EntityCollection SelectByGreaterThanDate(DateTime date)
-        {
-            return Table.Select<CompletedProcedureRecord>(r => r.Date >= date);
-        }
 
         public static EntityCollection SelectByPatIDAndGreaterThanCreateDate(int patientId, DateTime date)
         {
             return Table.Select<CompletedProcedureRecord>(r => r.PatientId == patientId && r.CreateDate >= date);
         }
-
-        public static EntityCollection ByGuarID(int guarId)
-        {
-            return Table.Select<CompletedProcedureRecord>(r => r.GuarId == guarId);
-        }
     }
 
     /// <summary>A treatment-plan procedure.</summary>
-    public class ProcTxRecord
+    public class ProcTxRecord : LedgerRecord<ProcTxRecord>
     {
         public int PatientId { get; set; }
         public string ProviderId { get; set; }
-        public int GuarId { get; set; }
-        public DateTime Date { get; set; }
         public decimal Amount { get; set; }
         public short ChartStatus { get; set; }
         public int TxCaseId { get; set; }
-
-        public static EntityCollection SelectByGreaterThanDate(DateTime date)
-        {
-            return Table.Select<ProcTxRecord>(r => r.Date >= date);
-        }
 
         /// <summary>The patient's entries planned on that day.</summary>
         public static EntityCollection SelectByPatIdAndDate(int patientId, DateTime date)
@@ -343,106 +344,34 @@ namespace Dtx.PORep.Finance
         }
     }
 
-    public class PatPaymentRecord
+    public class PatPaymentRecord : LedgerRecord<PatPaymentRecord>
     {
-        public int GuarId { get; set; }
-        public DateTime Date { get; set; }
-        public DateTime CreateDate { get; set; }
         public decimal Amount { get; set; }
         public short DefPayId { get; set; }
-
-        public static EntityCollection SelectByGreaterThanCreateDate(DateTime date)
-        {
-            return Table.Select<PatPaymentRecord>(r => r.CreateDate >= date);
-        }
-
-        public static EntityCollection SelectByGreaterThanDate(DateTime date)
-        {
-            return Table.Select<PatPaymentRecord>(r => r.Date >= date);
-        }
-
-        public static EntityCollection ByGuarID(int guarId)
-        {
-            return Table.Select<PatPaymentRecord>(r => r.GuarId == guarId);
-        }
     }
 
-    public class InsPaymentRecord
+    public class InsPaymentRecord : LedgerRecord<InsPaymentRecord>
     {
-        public int GuarId { get; set; }
-        public DateTime Date { get; set; }
-        public DateTime CreateDate { get; set; }
         public decimal Amount { get; set; }
-
-        public static EntityCollection SelectByGreaterThanCreateDate(DateTime date)
-        {
-            return Table.Select<InsPaymentRecord>(r => r.CreateDate >= date);
-        }
-
-        public static EntityCollection SelectByGreaterThanDate(DateTime date)
-        {
-            return Table.Select<InsPaymentRecord>(r => r.Date >= date);
-        }
-
-        public static EntityCollection ByGuarID(int guarId)
-        {
-            return Table.Select<InsPaymentRecord>(r => r.GuarId == guarId);
-        }
     }
 
-    public class AdjustmentRecord
+    public class AdjustmentRecord : LedgerRecord<AdjustmentRecord>
     {
-        public int GuarId { get; set; }
         public string ProviderId { get; set; }
-        public DateTime Date { get; set; }
-        public DateTime CreateDate { get; set; }
         public decimal Amount { get; set; }
         /// <summary>The adjustment type's DefId.</summary>
         public short OrderX { get; set; }
-
-        public static EntityCollection SelectByGreaterThanCreateDate(DateTime date)
-        {
-            return Table.Select<AdjustmentRecord>(r => r.CreateDate >= date);
-        }
-
-        public static EntityCollection SelectByGreaterThanDate(DateTime date)
-        {
-            return Table.Select<AdjustmentRecord>(r => r.Date >= date);
-        }
-
-        public static EntityCollection ByGuarID(int guarId)
-        {
-            return Table.Select<AdjustmentRecord>(r => r.GuarId == guarId);
-        }
     }
 
     /// <summary>An initial balance, with its ageing split.</summary>
-    public class BalInitRecord
+    public class BalInitRecord : LedgerRecord<BalInitRecord>
     {
-        public int GuarId { get; set; }
         public string ProviderId { get; set; }
-        public DateTime Date { get; set; }
-        public DateTime CreateDate { get; set; }
         public decimal TotalAmount { get; set; }
         public decimal Balance0 { get; set; }
         public decimal Balance30 { get; set; }
         public decimal Balance60 { get; set; }
         public decimal Balance90 { get; set; }
-
-        public static EntityCollection SelectByGreaterThanCreateDate(DateTime date)
-        {
-            return Table.Select<BalInitRecord>(r => r.CreateDate >= date);
-        }
-
-        public static EntityCollection SelectByGreaterThanDate(DateTime date)
-        {
-            return Table.Select<BalInitRecord>(r => r.Date >= date);
-        }
-
-        public static EntityCollection ByGuarID(int guarId)
-        {
-            return Table.Select<BalInitRecord>(r => r.GuarId == guarId);
-        }
     }
 
     public class FinAndLateChargeRecord
@@ -469,16 +398,9 @@ namespace Dtx.PORep.Finance
         }
     }
 
-    public class SpecialAdjRecord
+    public class SpecialAdjRecord : LedgerRecord<SpecialAdjRecord>
     {
-        public int GuarId { get; set; }
-        public DateTime Date { get; set; }
         public decimal Amount { get; set; }
-
-        public static EntityCollection ByGuarID(int guarId)
-        {
-            return Table.Select<SpecialAdjRecord>(r => r.GuarId == guarId);
-        }
     }
 
     public static class InsClaim

@@ -85,10 +85,6 @@ namespace Dtx.Customizer.ThemeManager
         /// <summary>True once the dialog's values differ from the option set shown.</summary>
         protected bool ThemeModified { get; private set; }
 
-        protected ThemeFormBase()
-        {
-        }
-
         protected ThemeFormBase(string themeKey, Type themeType, ISettingsManager settingsManager, EThemeManagerFlavor flavor)
         {
             m_themeType = themeType;
