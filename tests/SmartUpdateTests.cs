@@ -90,6 +90,19 @@ namespace Tests
                 Assert.IsNotType<SmartUpdateDlg>(box);
                 box.Close();
             }));
+
+            // A base update after older required ones goes first; the older ones stay listed.
+            WriteUpdates(
+                Update("01", "Req A", "16.1.1.0 i1", true),
+                Update("02", "Req C", "16.1.1.5 i1", true),
+                Update("03", "Base", "16.1.2.0 i1", true, baseVersion: true));
+            rows = null;
+            Ui.WhenShown(() => SmartUpdateDlg.CheckForUpdates(1), dlg =>
+            {
+                rows = Rows(dlg);
+                Ui.Click(dlg, "CloseBtn");
+            });
+            Assert.Equal(new[] { "Base", "Req A", "Req C" }, rows);
         }
 
         private int InstallNow(Action<Form> beforeClick)
@@ -172,18 +185,21 @@ namespace Tests
                 Update("03", "Bad version", "16.1 i1", false),
                 Update("04", "Bad exe", "16.1.4.0 i1", false).Replace("setup.exe", "Setup.EXE"),
                 Update("05", "Bad date", "16.1.5.0 i1", false).Replace("3-7-2026", "2026/03/07"),
-                Update("06", "No flag", "16.1.6.0 i1", false).Replace("required=false", "required="));
+                Update("06", "No flag", "16.1.6.0 i1", false).Replace("required=false", "required="),
+                Update("07", "Bad prompt", "16.1.7.0 i1", false, extra: "lastprompted=2026-03-07\r\n"),
+                Update("08", "Good 2", "16.1.8.0 i1", false));
             string[] rows = null;
             Ui.WhenShown(() => SmartUpdateDlg.CheckForUpdates(1), dlg =>
             {
                 rows = Rows(dlg);
                 Ui.Click(dlg, "CloseBtn");
             });
-            Assert.Equal(new[] { "Good" }, rows);
+            Assert.Equal(new[] { "Good", "Good 2" }, rows);
 
             var info = new UpdateInfo("04");
             Assert.False(info.IsValid);
             Assert.Equal("Invalid executable name", info.ErrorMessage);
+            Assert.Equal("Invalid last prompted date", new UpdateInfo("07").ErrorMessage);
         }
 
         [Fact]

@@ -146,6 +146,7 @@ namespace SmartUpdate
 			{
 				RegistryKey RK = Registry.LocalMachine.OpenSubKey("Software\\Pelnero Dental Systems, Inc.\\Pelnero\\General");
 				version = RK.GetValue("Installed Version").ToString().ToLower();
+				RK.Close();
 
 				// A value that is present but empty is marked blank without parsing, and the
 				// method still returns true.
@@ -383,6 +384,7 @@ namespace SmartUpdate
                         AutoUpdate_INF_Settings();                       
                     }
                 }	 
+                suDlg.Dispose();
             }
             catch(Exception exc)
             {
@@ -594,6 +596,10 @@ namespace SmartUpdate
                 
                 }
             }
+            else
+            {
+                Updatelbl2.Visible = false;
+            }
             OKBtn.Location = new Point(450, yVal-45);
             CloseBtn.Location = new Point(450, yVal-10);
             this.Size = new Size(577, yVal+67);
@@ -725,8 +731,8 @@ namespace SmartUpdate
         }
 
         /// <summary>
-        /// Shifts the entries above the base update up one place and puts the base update in slot
-        /// 0, so it is installed first. It also records the base update's version in viBaseUpdate.
+        /// Shifts every entry up one place, older and newer ones alike, and puts the base update in
+        /// slot 0, so it is installed first. It also records the base update's version in viBaseUpdate.
         /// </summary>
         private void InsertRequiredBaseUpdate(ref UpdateInfo update)
         {
@@ -738,13 +744,9 @@ namespace SmartUpdate
                 {
                     continue;   // a default slot that no update has claimed
                 }
-                if(aUpdates[i] != null && aUpdates[i].version.CompareVersions(update.version) == VersionInfo.CompResult.A_GT_B)
+                if(aUpdates[i] != null)
                 {
                     aUpdates[i+1] = aUpdates[i];
-                }
-                else
-                {
-                    aUpdates[i] = null;
                 }
             }
               

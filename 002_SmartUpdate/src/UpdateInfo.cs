@@ -125,11 +125,19 @@ namespace SmartUpdate
             str = GetIniString(Section, "lastprompted", "", fi.FullName);
             if (str != "")
             {
-                // Unlike the downloaded date, this value is not wrapped in a try block. A value
-                // that doesn't match "MM/dd/yyyy" throws out of the constructor instead of setting
-                // isValid to false.
-                lastPrompted = System.DateTime.ParseExact(str, "MM/dd/yyyy",
-                    new CultureInfo("en-US", true));
+                // Like the downloaded date, a value that doesn't match "MM/dd/yyyy" marks the
+                // section invalid.
+                try
+                {
+                    lastPrompted = System.DateTime.ParseExact(str, "MM/dd/yyyy",
+                        new CultureInfo("en-US", true));
+                }
+                catch (Exception)
+                {
+                    isValid = false;
+                    errorMessage = "Invalid last prompted date";
+                    isSuccess = false;
+                }
             }
 
 
