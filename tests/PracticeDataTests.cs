@@ -34,6 +34,13 @@ namespace Tests
             return options;
         }
 
+        /// <summary>Adds a row to one of the practice's tables.</summary>
+        private void AddRow(string table, string row)
+        {
+            string file = Path.Combine(practice, table + ".xml");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("</" + table + ">", row + "\n</" + table + ">"));
+        }
+
         internal static DatabaseData Gather(KPIOption options, bool cancel = false)
         {
             var data = new DatabaseData();
@@ -52,6 +59,8 @@ namespace Tests
         [Fact]
         public void GathersTheFiguresOfAPractice()
         {
+            // The new patient of November was referred by a patient and by a doctor as well.
+            AddRow("ReferralActsRec", "<Row PatientId=\"3\" ReferralId=\"1\" RefActDate=\"2026-11-03\" ByType=\"DrOther\" ProviderType=\"Dentist\" />");
             DatabaseData data = Gather(Options());
             ProductionData production = data.m_allProviders.ProductionData;
 
@@ -69,6 +78,10 @@ namespace Tests
             Assert.Equal(600m, data.AR_balanceData.MTD_PendingClaim_Balance);
             Assert.Equal(1, data.Patient_Data.MTD_newPatients);
             Assert.Equal(1, data.Patient_Data.MTD_newPatientsReferredBYPatient);
+            Assert.Equal(1, data.Patient_Data.MTD_newPatientsReferredBYDrPerson);
+            Assert.Equal(1, data.Patient_Data.MTD_newPatientsReferredBYAll);
+            // DDS1 has the one broken appointment of October.
+            Assert.Equal(100m, data.m_allProviders.m_providerCollection["DDS1"].MTD_prevProviderBrokenApptsPercentOfTotalBrokenAppts);
         }
 
         [Fact]
@@ -82,18 +95,35 @@ namespace Tests
             Assert.Equal(new DateTime(2026, 1, 1), calendar.m_firstDayOfYear);
             Assert.Equal(3000m, calendar.m_allProviders.ProductionData.YTD_totalDentistProduction);
             Assert.Equal(11, calendar.YTD_Multiplier);
+
+            // Unplanned work done on the as-of day is diagnosed in the month and in the year.
+            ProductionData before = Gather(Options()).m_allProviders.ProductionData;
+            AddRow("CompletedProcedureRecord", "<Row PatientId=\"1\" ProviderId=\"DDS1\" GuarId=\"1\" Date=\"2026-11-20\" CreateDate=\"2026-11-20\" Amount=\"60.00\" />");
+            ProductionData onTheDay = Gather(Options()).m_allProviders.ProductionData;
+            Assert.Equal(before.MTD_totalAmountOfTxDiagnosed + 60m, onTheDay.MTD_totalAmountOfTxDiagnosed);
+            Assert.Equal(before.YTD_totalAmountOfTxDiagnosed + 60m, onTheDay.YTD_totalAmountOfTxDiagnosed);
+
+            // A year from December: November's new patient counts in the previous month.
+            string practiceRecord = Path.Combine(practice, "PracticeRecord.xml");
+            File.WriteAllText(practiceRecord, File.ReadAllText(practiceRecord).Replace("FiscalMonth=\"7\"", "FiscalMonth=\"12\""));
+            DatabaseData december = Gather(Options(o => o.SpecificDay = new DateTime(2026, 12, 10)));
+            Assert.Equal(new DateTime(2026, 12, 1), december.m_firstDayOfYear);
+            Assert.Equal(1, december.Patient_Data.MTD_prevNewPatients);
         }
 
         [Fact]
         public void OnlySelectedProvidersAndBillingTypesCount()
         {
-            ProductionData noDentists = Gather(Options(o =>
+            DatabaseData noDentistsData = Gather(Options(o =>
             {
                 o.AllDentists = false;
                 o.DentistsSelected = new List<string> { "DDS2" };
-            })).m_allProviders.ProductionData;
+            }));
+            ProductionData noDentists = noDentistsData.m_allProviders.ProductionData;
             Assert.Equal(0m, noDentists.MTD_totalDentistProduction);
             Assert.Equal(95m, noDentists.MTD_totalHygienistProduction);
+            // The one active patient of the selected providers (HYG1's) had a recall visit.
+            Assert.Equal(100m, noDentistsData.Patient_Data.MTD_percentOfPatientsWithCCVisitWithinVisitSpan);
 
             ProductionData insurance = Gather(Options(o =>
             {
@@ -105,9 +135,26 @@ namespace Tests
         }
 
         [Fact]
-        public void CancelInTheStatusWindowStopsTheGathering()
+        public void CancelInTheStatusWindowOrAnErrorStopsTheGathering()
         {
             Gather(Options(), cancel: true);
+
+            // A patient table that can't be read: the error is shown and the gathering fails.
+            AddRow("RecallPendingRecord", "<Row PatientId=\"1\" RecallId=\"1\" DueDate=\"soon\" />");
+            var data = new DatabaseData();
+            data.LoadDialogData();
+            data.InitStructuresAndDates(Options());
+            string message = null;
+            using (var status = new ReportStatusForm())
+            {
+                status.Show();
+                Assert.False(Ui.WhenShown(() => data.LoadDatabaseData(status), box =>
+                {
+                    message = box.Text;
+                    box.Close();
+                }));
+            }
+            Assert.NotNull(message);
         }
     }
 }

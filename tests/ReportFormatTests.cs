@@ -66,6 +66,9 @@ namespace Tests
             Assert.Equal("93%", dentists["CurMonthPercent"]);
             Assert.Equal("2,700.00", dentists["YTD_Month"]);
             Assert.Equal("84%", dentists["YTD_MonthPercent"]);
+            DataRow hygienists = Row(detail.m_DataSet, "RowInformation", "RowName", "Hygienist Production for all selected hygienist");
+            Assert.Equal("7%", hygienists["CurMonthPercent"]);
+            Assert.Equal("16%", hygienists["YTD_MonthPercent"]);
         }
 
         [Fact]

@@ -103,6 +103,7 @@ namespace Tests
             var printed = new ReportDocument();
             printed.Load(Path.Combine(practice, "Printers", "Front desk", "001 KeyPerformance.rpt.xml"));
             Assert.Equal("1,295.00", printed.DataSource.Tables["PracticeTotals"].Rows[0]["Actual"]);
+            Assert.NotNull(printed.Subreports["Recommendations.rpt"].DataSource);
         }
 
         [Fact]
@@ -138,6 +139,22 @@ namespace Tests
             Assert.Equal(new[] { "Practice Advisor Report" }, titles);
             Assert.Equal(new[] { "KPIKeyPerformance.RPT" }, History().Single());
             Assert.Null(SavedReport("KPIKeyPerformance.RPT").Subreports["Recommendations.rpt"].DataSource);
+        }
+
+        [Fact]
+        public void DetailOfSectionsLeftOutStaysOutWhenThePrinterChanges()
+        {
+            string[] titles = null;
+            KeyPerformanceRunner runner = Runner(o => o.Production = o.NewPatAnalysis = o.ScheduleManagement = false);
+            Ui.WhenShown(() => { runner.PreviewKeyPerformanceReport(); return 0; }, preview =>
+            {
+                Ui.Find<ComboBox>(preview, "printerBox").SelectedItem = "Office";
+                titles = Ui.Find<ListBox>(preview, "reportList").Items.Cast<string>().ToArray();
+                preview.Close();
+            });
+
+            Assert.Equal(new[] { "Practice Advisor Coverpage", "Practice Advisor Report" }, titles);
+            Assert.Equal(new[] { "KPICoverPage.RPT", "KPIKeyPerformance.RPT" }, History().Single());
         }
     }
 }

@@ -793,12 +793,11 @@ namespace RptPracticeDiagnostic
                 provider.Next_providerScheduledTimePercentOfTotalScheduled = GetPercentFromValues(provider.Next_providerScheduledTime, Next_totalScheduledHours, 0);
                 provider.YTD_providerScheduledTimePercentOfTotalScheduled = GetPercentFromValues(provider.YTD_providerScheduledTime, YTD_totalScheduledHours, 0);
 
-                // The denominator here is the provider's own scheduled time, not the practice
-                // total of broken appointments.
-                provider.MTD_prevProviderBrokenApptsPercentOfTotalBrokenAppts = GetPercentFromValues(provider.MTD_prevProviderBrokenAppointments, provider.MTD_prevProviderScheduledTime, 0);
-                provider.MTD_providerBrokenApptsPercentOfTotalBrokenAppts = GetPercentFromValues(provider.MTD_providerBrokenAppointments, provider.MTD_providerScheduledTime, 0);
-                provider.Next_providerBrokenApptsPercentOfTotalBrokenAppts = GetPercentFromValues(provider.Next_providerBrokenAppointments, provider.Next_providerScheduledTime, 0);
-                provider.YTD_providerBrokenApptsPercentOfTotalBrokenAppts = GetPercentFromValues(provider.YTD_providerBrokenAppointments, provider.YTD_providerScheduledTime, 0);
+                // The share is of the practice total of broken appointments.
+                provider.MTD_prevProviderBrokenApptsPercentOfTotalBrokenAppts = GetPercentFromValues(provider.MTD_prevProviderBrokenAppointments, MTD_prevTotalBrokenAppointments, 0);
+                provider.MTD_providerBrokenApptsPercentOfTotalBrokenAppts = GetPercentFromValues(provider.MTD_providerBrokenAppointments, MTD_totalBrokenAppointments, 0);
+                provider.Next_providerBrokenApptsPercentOfTotalBrokenAppts = GetPercentFromValues(provider.Next_providerBrokenAppointments, Next_totalBrokenAppointments, 0);
+                provider.YTD_providerBrokenApptsPercentOfTotalBrokenAppts = GetPercentFromValues(provider.YTD_providerBrokenAppointments, YTD_totalBrokenAppointments, 0);
 
                 provider.MTD_prevProviderBrokenApptPercentOfScheduled = GetPercentFromValues(provider.MTD_prevProviderBrokenApptScheduledHours, provider.MTD_prevProviderScheduledTime, 0);
                 provider.MTD_providerBrokenApptPercentOfScheduled = GetPercentFromValues(provider.MTD_providerBrokenApptScheduledHours, provider.MTD_providerScheduledTime, 0);

@@ -375,6 +375,7 @@ public class DatabaseData
       catch(Exception e)
       {
          MessageBox.Show(e.Message);
+         throw;
       }
    }
 
@@ -509,7 +510,7 @@ private void FillTxCaseStatusRecordCollection()
       }
 
       today = today.AddDays(1);  //next day from today midnight
-      if (m_asOfDate > today)     //m_asOfDate is greater than today.  Date for today + 1day
+      if (m_asOfDate >= today)    //m_asOfDate is tomorrow or later.  Date for today + 1day
       {
          m_asOfDateIsToday = false;
       }

@@ -768,8 +768,8 @@ namespace RptPracticeDiagnostic
 
             tempRow.YTD_Actual = Utilities.GetMoneyString(m_allProviders.ProductionData.YTD_totalDentistProduction, true);
 
-            benchmarkStr = GetBenchMarkString(m_productionBenchmarks.GetDentistTotalProductionBeginRange((decimal)m_databaseData.m_numActivePatientBaseByLastVisit, 1),
-                m_productionBenchmarks.GetDentistTotalProductionEndRange((decimal)m_databaseData.m_numActivePatientBaseByLastVisit, 1));
+            benchmarkStr = GetBenchMarkString(m_productionBenchmarks.GetDentistTotalProductionBeginRange((decimal)m_databaseData.m_numActivePatientBaseByLastVisit, m_databaseData.YTD_Multiplier),
+                m_productionBenchmarks.GetDentistTotalProductionEndRange((decimal)m_databaseData.m_numActivePatientBaseByLastVisit, m_databaseData.YTD_Multiplier));
             tempRow.YTD_BenchMark = benchmarkStr;
             tempRow.YTD_Variance = GetVarianceString((decimal)m_allProviders.ProductionData.YTD_totalDentistProduction_percent,
                 m_productionBenchmarks.GetDentistTotalProductionBegin((decimal)m_databaseData.m_numActivePatientBaseByLastVisit, m_databaseData.YTD_Multiplier),

@@ -49,8 +49,12 @@ namespace RptPracticeDiagnostic
          m_formatter.GatherData();
          m_formatter.FormatData();
          m_printDlg = CR_Runner.GetPrintPreviewDlg(m_formatter.Data_Set, m_KeyPerformanceReport);
-         // Only the main report is printed here. There is no cover page or detail, and the
-         // footnotes subreport is not bound.
+         // Only the main report is printed here. There is no cover page or detail; the footnotes
+         // subreport is bound as in the preview.
+         if (m_KeyPrefFormatter.m_databaseData.m_filterOptions.IncludeFootnotes)
+         {
+            m_KeyPerformanceReport.Subreports["Recommendations.rpt"].SetDataSource(m_formatter.RecommendationsDataSet);
+         }
          m_printDlg.DefaultPrinter = EReportDefaultPrinter.REPORT;
          // print with copy count of 1, first page to 1, last page to -1 (print all pages)
          m_printDlg.PrintToPrinter(1, 1, -1);
@@ -267,7 +271,7 @@ namespace RptPracticeDiagnostic
       /// <summary>
       /// Exports each report part in the given format, rebuilding the dialog for every part because
       /// each dialog is bound to a single report and data set. The detail part follows
-      /// IncludeDetailReport here, not PrintDetailsReport.
+      /// PrintDetailsReport, as in the preview.
       /// </summary>
       private void CreateRreportFiles(string coverPage, string performance, string detail, CrystalDecisions.Shared.ExportFormatType formatType)
       {
@@ -284,7 +288,7 @@ namespace RptPracticeDiagnostic
          }
          m_printDlg.InternalReport = m_KeyPerformanceReport;
          m_printDlg.ExportDocumentToFile(performance, formatType);
-         if (m_KeyPrefFormatter.m_databaseData.m_filterOptions.IncludeDetailReport)
+         if (PrintDetailsReport())
          {
                m_printDlg = CR_Runner.GetPrintPreviewDlg(m_KeyPrefFormatter.m_DataSet, m_KeyPrefDetailReport);
                m_printDlg.InternalReport = m_KeyPrefDetailReport;
@@ -327,7 +331,7 @@ namespace RptPracticeDiagnostic
          }
          m_printDlg.InternalReport = m_KeyPerformanceReport;
          m_printDlg.ExportDocumentToFile(performance, CrystalDecisions.Shared.ExportFormatType.PortableDocFormat);
-         if (m_KeyPrefFormatter.m_databaseData.m_filterOptions.IncludeDetailReport)
+         if (PrintDetailsReport())
          {  
                m_printDlg = CR_Runner.GetPrintPreviewDlg(m_KeyPrefFormatter.m_DataSet, m_KeyPrefDetailReport);
                m_printDlg.InternalReport = m_KeyPrefDetailReport;
@@ -452,7 +456,7 @@ namespace RptPracticeDiagnostic
             xmlMaker.Serialize(xmlStream, docDocument);
             xmlStream.Close();
             // create the xmlfile for the detail pdf
-            if (m_KeyPrefFormatter.m_databaseData.m_filterOptions.IncludeDetailReport)
+            if (PrintDetailsReport())
             {
                xmlOutPutFile = detail + ".xml";
                xmlStream = new FileStream(xmlOutPutFile, FileMode.Create);
@@ -478,6 +482,7 @@ namespace RptPracticeDiagnostic
                p.StartInfo = procStartInfo;
                p.Start();
                p.WaitForExit();
+               p.Dispose();
             }
             // sending the performance
             procStartInfo = new System.Diagnostics.ProcessStartInfo();
@@ -488,8 +493,9 @@ namespace RptPracticeDiagnostic
             p.StartInfo = procStartInfo;
             p.Start();
             p.WaitForExit();
+            p.Dispose();
             // sending the detail
-            if (m_KeyPrefFormatter.m_databaseData.m_filterOptions.IncludeDetailReport)
+            if (PrintDetailsReport())
             {
                procStartInfo = new System.Diagnostics.ProcessStartInfo();
                procStartInfo.FileName = System.IO.Path.Combine(pelneroDirectory, "Document.UnfiledUtility.exe");
@@ -499,6 +505,7 @@ namespace RptPracticeDiagnostic
                p.StartInfo = procStartInfo;
                p.Start();
                p.WaitForExit();
+               p.Dispose();
             }
          }
       }
@@ -527,7 +534,7 @@ namespace RptPracticeDiagnostic
             m_printDlg = CR_Runner.GetPrintPreviewDlg(m_formatter.Data_Set, m_KeyPerformanceReport);
             m_printDlg.InternalReport = m_KeyPerformanceReport;
             m_printDlg.PrintToPrinter(1, 0, 0, true, false, outputName);
-            if (m_KeyPrefFormatter.m_databaseData.m_filterOptions.IncludeDetailReport)
+            if (PrintDetailsReport())
             {
                m_printDlg = CR_Runner.GetPrintPreviewDlg(m_KeyPrefFormatter.m_DataSet, m_KeyPrefDetailReport);
                m_printDlg.InternalReport = m_KeyPrefDetailReport;
@@ -582,7 +589,7 @@ namespace RptPracticeDiagnostic
             {
                --arrayDimension;
             }
-            if (!m_KeyPrefFormatter.m_databaseData.m_filterOptions.IncludeDetailReport)
+            if (!PrintDetailsReport())
             {
                --arrayDimension;
             }
@@ -610,7 +617,7 @@ namespace RptPracticeDiagnostic
                m_KeyPerformanceReport.Subreports["Recommendations.rpt"].SetDataSource(m_formatter.RecommendationsDataSet);
             }
             ++index;
-            if (m_KeyPrefFormatter.m_databaseData.m_filterOptions.IncludeDetailReport)
+            if (PrintDetailsReport())
             {
                m_KeyPrefDetailReport.PrintOptions.PrinterName = printerName;
                m_KeyPrefDetailReport.SetDataSource(m_KeyPrefFormatter.m_DataSet);

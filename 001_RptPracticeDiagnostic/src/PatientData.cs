@@ -169,11 +169,11 @@ namespace RptPracticeDiagnostic
             DateTime ActiveByFirstVisitToThisDate = new DateTime(m_databaseData.m_asOfDate.Year, m_databaseData.m_asOfDate.Month, 1);
             ActiveByFirstVisitToThisDate = ActiveByFirstVisitToThisDate.AddMonths(-numMonthsInVisitSpan);
 
-            // The first-visit list uses the first day of the year, so it covers the year-to-date
-            // new patients and previous-month new patients in the same year. A previous month that
-            // falls in the prior year is not included.
+            // The first-visit list starts at the first day of the year, or at the previous month
+            // when that falls in the prior year, so it covers the year-to-date and the
+            // previous-month new patients.
             m_UnfilteredActivePatientsByFirstVisit = PatientRecord.GetPatByStatusAndFirstVisit(EPatientStatus.Active,
-                m_databaseData.m_firstDayOfYear);
+                m_databaseData.m_firstDayOfPreviousMonth < m_databaseData.m_firstDayOfYear ? m_databaseData.m_firstDayOfPreviousMonth : m_databaseData.m_firstDayOfYear);
 
             m_UnfilteredActivePatientsByLastVisit = PatientRecord.GetPatByStatusAndLastVisit(EPatientStatus.Active,
                 ActiveByFirstVisitToThisDate);
@@ -208,8 +208,9 @@ namespace RptPracticeDiagnostic
 
                 if (m_databaseData.m_filterOptions.IsBillingTypeSelected(billingType))
                 {
-                    // Only the active base depends on the provider filter. The recall counts below
-                    // apply the billing-type filter and not the provider filter.
+                    // Only the active base and the visit-span count, its share, depend on the
+                    // provider filter. The other recall counts below apply the billing-type filter
+                    // and not the provider filter.
                     if (m_databaseData.m_filterOptions.IsProviderSelected(patRecord.PrimProviderId))
                     {
                         ActivePatientBaseByLastVisit += 1;
@@ -330,7 +331,8 @@ namespace RptPracticeDiagnostic
                             }
                         }
 
-                        if (patientWithCCVisitWithinVisitSpan)
+                        if (patientWithCCVisitWithinVisitSpan
+                            && m_databaseData.m_filterOptions.IsProviderSelected(patRecord.PrimProviderId))
                         {
                             MTD_patientsWithCCVisitWithinVisitSpan += 1;
                         }
@@ -408,8 +410,8 @@ namespace RptPracticeDiagnostic
                 }
             }
 
-            // The span percentage is measured against the active base, which was filtered by
-            // provider, while the numerator was not filtered by provider.
+            // The span percentage is measured against the active base; both are filtered by
+            // provider.
             MTD_percentOfPatientsWithCCVisitWithinVisitSpan = m_databaseData.GetPercentFromValues(
                 MTD_patientsWithCCVisitWithinVisitSpan, ActivePatientBaseByLastVisit);
 
@@ -487,7 +489,8 @@ namespace RptPracticeDiagnostic
         }
 
         /// <summary>
-        /// Walks every active patient whose first visit is on or after the first day of the year.
+        /// Walks every active patient whose first visit is on or after the first day of the year,
+        /// or of the previous month when that is earlier.
         /// New-patient counts and referral counts go to the patient's primary provider, and only
         /// when that provider passes the dentist filter.
         /// </summary>
@@ -688,8 +691,8 @@ namespace RptPracticeDiagnostic
         private bool ReferralByActInCollection(Dtx.Persist.EntityCollection ReferralByActs, DateTime FirstVisitDate, EReferralType refType, out bool byPerson)
         {
             bool found = false;
-            // byPerson is set from the first date match before the type check, so callers should
-            // read it only when the method returns true.
+            // byPerson is set from the first act that matches both the date and the type, so
+            // callers should read it only when the method returns true.
             byPerson = false;
 
             int index = 0;
@@ -701,8 +704,8 @@ namespace RptPracticeDiagnostic
                 isInCollection = (ReferralActsRec)ReferralByActs[index];
 
                 // This is exact DateTime equality, so any time-of-day difference between the act
-                // date and the first visit means no match.
-                if (isInCollection.RefActDate == FirstVisitDate)
+                // date and the first visit means no match. An act of another type is passed over.
+                if (isInCollection.RefActDate == FirstVisitDate && isInCollection.ByType == refType)
                 {
                     found = true;
 

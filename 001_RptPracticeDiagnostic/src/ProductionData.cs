@@ -284,10 +284,10 @@ namespace RptPracticeDiagnostic
 						m_MTD_totalAmountOfTxDiagnosed += record.Amount;
 					}
 
-					// The second clause uses a strict < on the as-of date, so a completion dated
-					// exactly on the as-of date does not count through it.
+					// As in the month, a completion dated on the as-of date counts through the second
+					// clause.
 					if ( ( checkDate >= m_databaseData.m_firstDayOfYear && ( record.TpDate >= m_databaseData.m_firstDayOfYear && record.TpDate <= m_databaseData.m_asOfDate ) )
-						|| ( checkDate >= m_databaseData.m_firstDayOfYear && checkDate < m_databaseData.m_asOfDate && record.TpDate < earlyDate ) )
+						|| ( checkDate >= m_databaseData.m_firstDayOfYear && checkDate <= m_databaseData.m_asOfDate && record.TpDate < earlyDate ) )
 					{
                         m_YTD_totalAmountOfTxDiagnosed += record.Amount;
 					}

@@ -242,7 +242,7 @@ namespace RptPracticeDiagnostic
 					dayIsWork = DoesProviderWorkOnDay(dayOfWeek, practiceSchedule, providerSchedule);
 					if (dayIsWork)
 					{
-						AddDayToProduction(day, providerSchedule, m_practiceSchedule.PracticeDefaultSchedule);
+						AddDayToProduction(day, providerSchedule, practiceSchedule);
 					}
 				}
 			}
