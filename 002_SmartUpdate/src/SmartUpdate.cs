@@ -313,18 +313,18 @@ namespace SmartUpdate
         private VersionInfo viInstalledVersion;
         private UpdateInfo[]    aUpdates;
 
-        private string ManditoryLbl1 = "The following updates need to be installed before running";
-        private string ManditoryLbl2 = "PELNERO on this computer.";
+        private string MandatoryLbl1 = "The following updates need to be installed before running";
+        private string MandatoryLbl2 = "PELNERO on this computer.";
         private string OptionalLbl1 = "The following updates are available to be installed on this";
         private string OptionalLbl2 = "computer.";
 
         private int     numberOfAvailableUpdates;
         private int     reqUpdates=0;
         private int     optUpdates=0;
-        private string  dbPath="";
+        private string  installsPath="";
         private bool    okayToClose;
         private bool    isThereABaseUpdate;
-        private bool    isThisAManditoryUpdate;
+        private bool    isThisAMandatoryUpdate;
         private bool    firstInListIsNotInstalled;
         
         /// <summary>
@@ -425,7 +425,7 @@ namespace SmartUpdate
             
             if(!bIsAvailableDialog && reqUpdates > 0)
             {
-                SetupManditoryDialog();
+                SetupMandatoryDialog();
             }
             else if(bIsAvailableDialog)
             {
@@ -443,7 +443,7 @@ namespace SmartUpdate
         /// Required updates sit first in aUpdates, followed by optional ones. arrayIndex walks that
         /// order, so the rows created here follow the same order as the array.
         /// </summary>
-        private bool SetupManditoryDialog()
+        private bool SetupMandatoryDialog()
         {
             bool bRetVal = true;
             int yVal = 65;
@@ -451,9 +451,9 @@ namespace SmartUpdate
             int i=0;
             int TabInx = 2;
             
-            isThisAManditoryUpdate = true;
-            Warninglb1.Text = ManditoryLbl1;
-            Warninglb2.Text = ManditoryLbl2;
+            isThisAMandatoryUpdate = true;
+            Warninglb1.Text = MandatoryLbl1;
+            Warninglb2.Text = MandatoryLbl2;
             Updatelbl1.Text = "Required Updates:";
             // When the first entry is not installed yet, Install Later is enabled and installing
             // needs the root-update permission in OKBtn_Click.
@@ -617,13 +617,13 @@ namespace SmartUpdate
         {
             bool bRetVal = true;
             
-            if( !UpdateInfo.GetDtxUpdatesPath(ref dbPath)  )
+            if( !UpdateInfo.GetDtxUpdatesPath(ref installsPath)  )
             {
                 bRetVal = false;
             }
 
 			if( !UpdateInfo.GetNewestVersionAndNumberOfSections(ref newestVersion, 
-                                                                ref dbPath,
+                                                                ref installsPath,
                                                                 ref numberOfAvailableUpdates) )
             {
                 bRetVal = false;
@@ -941,19 +941,19 @@ namespace SmartUpdate
                     }
                 }
 
-                if(dbPath.Length == 0)
+                if(installsPath.Length == 0)
                 {
-                    UpdateInfo.GetDtxUpdatesPath(ref this.dbPath);
+                    UpdateInfo.GetDtxUpdatesPath(ref this.installsPath);
                 }         
 
-                FileStream xml = new FileStream(dbPath + "BRIVINOCheckLog.xml", FileMode.OpenOrCreate, FileAccess.Read);
+                FileStream xml = new FileStream(installsPath + "BRIVINOCheckLog.xml", FileMode.OpenOrCreate, FileAccess.Read);
                 StreamReader reader = new StreamReader(xml);
                 string XMLStr = reader.ReadToEnd();
                 reader.Close();
                 xml.Close();
                 // The file is reopened for writing without truncation. The new text is the old
                 // text plus an inserted element, so it always covers the previous contents.
-                xml = new FileStream(dbPath + "BRIVINOCheckLog.xml", FileMode.Open, FileAccess.Write);        
+                xml = new FileStream(installsPath + "BRIVINOCheckLog.xml", FileMode.Open, FileAccess.Write);        
                 if(XMLStr.Equals(""))
                 {
                     XMLStr  = "<?xml version=\"1.0\" encoding=\"utf-8\" ?>";
@@ -1056,9 +1056,9 @@ namespace SmartUpdate
 
         private void FlagDateLastPrompted()
         {
-            string dbPath = "";
-            UpdateInfo.GetDtxUpdatesPath(ref dbPath);
-            string file = dbPath + "DtxUpdates.ini";
+            string installsPath = "";
+            UpdateInfo.GetDtxUpdatesPath(ref installsPath);
+            string file = installsPath + "DtxUpdates.ini";
             DateTime time = DateTime.Now;
             string date = time.ToString("MM/dd/yyyy");
 

@@ -256,10 +256,10 @@ namespace SmartUpdate
         }
 
         /// <summary>
-        /// The method returns true even when Path is empty. In that case dbPath becomes the
+        /// The method returns true even when Path is empty. In that case installsPath becomes the
         /// relative folder "Installs\".
         /// </summary>
-        public static bool GetDtxUpdatesPath(ref String dbPath)
+        public static bool GetDtxUpdatesPath(ref String installsPath)
         {
             bool success = true;
             try
@@ -269,14 +269,14 @@ namespace SmartUpdate
                 // The group name "DENTRIX" is passed to the Dtx32 library, not treated as a file
                 // path. The Installs folder is placed directly under the returned Path value.
                 DTX_GetPrivateProfileString("General", "Path", "", strBuf, nChars, "DENTRIX");
-                dbPath = strBuf.ToString() + "Installs\\";
+                installsPath = strBuf.ToString() + "Installs\\";
 
                 //if the directory doesn't exist - create it
-                if (!Directory.Exists(dbPath))
+                if (!Directory.Exists(installsPath))
                 {
                     // Creates the folder so later lookups have somewhere to look. A failure here,
                     // such as missing rights, makes the method return false.
-                    Directory.CreateDirectory(dbPath);
+                    Directory.CreateDirectory(installsPath);
                 }
             }
             catch (Exception)
@@ -326,11 +326,11 @@ namespace SmartUpdate
 
         //check if we need to update
         public static bool GetNewestVersionAndNumberOfSections(ref string nversion, 
-											ref string dbPath, ref int sections)
+											ref string installsPath, ref int sections)
         {
 
             //check if we can open the file
-            FileInfo fi = new FileInfo(dbPath + "DtxUpdates.ini");
+            FileInfo fi = new FileInfo(installsPath + "DtxUpdates.ini");
             if (!fi.Exists)
             {
                 // On failure nversion carries the error text instead of a version, so callers must
