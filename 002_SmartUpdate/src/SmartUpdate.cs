@@ -973,7 +973,7 @@ namespace SmartUpdate
             }
             catch(Exception exc)
             {
-                MessageBox.Show( exc.Message.ToString() );
+                MessageBox.Show( exc.Message );
                 bRetVal = false;
             }
             return bRetVal;
@@ -1059,8 +1059,7 @@ namespace SmartUpdate
             string installsPath = "";
             UpdateInfo.GetDtxUpdatesPath(ref installsPath);
             string file = installsPath + "DtxUpdates.ini";
-            DateTime time = DateTime.Now;
-            string date = time.ToString("MM/dd/yyyy");
+            string date = DateTime.Now.ToString("MM/dd/yyyy");
 
             int j=0;
 
@@ -1102,9 +1101,7 @@ namespace SmartUpdate
         /// </summary>
         public bool SameDay(System.DateTime compdate)
         {
-            DateTime timeToday = System.DateTime.Now;
-            
-            return (compdate.Date == timeToday.Date);
+            return (compdate.Date == System.DateTime.Now.Date);
         }
         #endregion
 

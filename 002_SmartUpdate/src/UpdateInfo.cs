@@ -152,23 +152,17 @@ namespace SmartUpdate
         {
             const int SIZE = 300;
 
-            // Create return value variable
-            String RetVal;
             // This will hold how many characters were copied in the
             // call to GetPrivateProfileString()
             int CharCount;
 
             // ReturnedString will hold the string that was read from the file
-            string defaultString = Default;
             byte[] ReturnedString = new byte[SIZE];
             CharCount = GetPrivateProfileString(Section, Key, Default, ReturnedString, SIZE, IniFilename);
             // CharCount is the number of characters copied, not counting the terminator, so only
             // that many bytes are decoded as code page 1252. The trailing zero bytes in the
             // 300-byte buffer are left out. Values longer than the buffer come back cut short.
-            String tString = Encoding.GetEncoding(1252).GetString(ReturnedString, 0, CharCount);
-            RetVal = tString.TrimEnd('\0');
-
-            return RetVal;
+            return Encoding.GetEncoding(1252).GetString(ReturnedString, 0, CharCount).TrimEnd('\0');
         }
         private bool ParseVersion(string str)
         {
@@ -186,7 +180,7 @@ namespace SmartUpdate
         {
             // Only the exact lowercase text "true" sets the flag, so "True" or "1" read as false.
             // Only an empty value counts as an error.
-            isRequired = (str == "true") ? true : false;
+            isRequired = str == "true";
             if (str == "")
             {
                 isValid = false;
@@ -213,7 +207,7 @@ namespace SmartUpdate
 
         private bool ParseBaseVersion(string str)
         {
-            isBaseVersion = (str == "true") ? true : false;
+            isBaseVersion = str == "true";
             if (str == "")
             {
                 isValid = false;
@@ -225,7 +219,7 @@ namespace SmartUpdate
 
         private bool ParseInstalled(string str)
         {
-            isInstalled = (str == "true") ? true : false;
+            isInstalled = str == "true";
             if (str == "")
             {
                 isValid = false;
@@ -347,7 +341,7 @@ namespace SmartUpdate
             }
             catch (Exception ex)
             {
-                nversion = ex.Message.ToString();
+                nversion = ex.Message;
                 return false;
             }
             return true;
