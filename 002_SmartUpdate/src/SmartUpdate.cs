@@ -335,7 +335,7 @@ namespace SmartUpdate
         /// </summary>
         public static int CheckForUpdates( int iIsAvailableDialog )
         {
-            int bRetVal = 0;
+            int iRetVal = 0;
             
             bool bIsAvailableDialog = (iIsAvailableDialog == 1);
             
@@ -351,7 +351,7 @@ namespace SmartUpdate
                                     MessageBoxButtons.OK, 
                                     MessageBoxIcon.Asterisk);
                     
-					bRetVal = 0;
+					iRetVal = 0;
                 }
                 else
                 {
@@ -360,12 +360,12 @@ namespace SmartUpdate
                         suDlg.ShowDialog();
                         if(suDlg.DialogResult == DialogResult.OK)
                         {
-                            bRetVal = 1;
+                            iRetVal = 1;
 
                         }
                         else
                         {
-                            bRetVal = 0;
+                            iRetVal = 0;
                         }
                         // The check time is written only when the dialog was actually shown.
                         AutoUpdate_INF_Settings();
@@ -375,11 +375,11 @@ namespace SmartUpdate
                         suDlg.ShowDialog();
                         if(suDlg.DialogResult == DialogResult.OK)
                         {
-                            bRetVal = 1;
+                            iRetVal = 1;
                         }
                         else
                         {
-                            bRetVal = 0;
+                            iRetVal = 0;
                         }
                         AutoUpdate_INF_Settings();                       
                     }
@@ -388,10 +388,10 @@ namespace SmartUpdate
             }
             catch(Exception exc)
             {
-                bRetVal = 0;
+                iRetVal = 0;
             }
            
-            return bRetVal;
+            return iRetVal;
         }
 
         public SmartUpdateDlg()
