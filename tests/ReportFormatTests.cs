@@ -60,7 +60,7 @@ namespace Tests
             Assert.Equal("Entry Date", cover["ProductionBy"]);
 
             DatabaseData data = PracticeDataTests.Gather(PracticeDataTests.Options());
-            var detail = new KeyPrefFromatData(data.m_allProviders, data);
+            var detail = new KeyPrefFormatData(data.m_allProviders, data);
             detail.FormatData();
             DataRow dentists = Row(detail.m_DataSet, "RowInformation", "RowName", "Dentist Production for all selected dentists");
             Assert.Equal("93%", dentists["CurMonthPercent"]);

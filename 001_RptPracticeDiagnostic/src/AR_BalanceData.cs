@@ -191,7 +191,7 @@ namespace RptPracticeDiagnostic
 
                         if (this.GuarHasSelectedBillingType(record.BillingType))
                         {
-                            this.CalulateFamilyARTotals(record.GuaratorId);
+                            this.CalculateFamilyARTotals(record.GuaratorId);
                             this.CalculateInsClaimTotals(record.GuaratorId);
                         }
                     }
@@ -367,7 +367,7 @@ namespace RptPracticeDiagnostic
         /// Builds two family snapshots from the same records; every credit and charge must be added
         /// before CalculateTotalBalance, which moves credits across the buckets.
         /// </summary>
-        private void CalulateFamilyARTotals(int GuarId)
+        private void CalculateFamilyARTotals(int GuarId)
         {
             FamilyAR_Data f_AR_AsOf = new FamilyAR_Data(this.m_asOfDate);
             FamilyAR_Data f_AR_previousMonth = new FamilyAR_Data(this.m_lastDayOfPreviousMonth);

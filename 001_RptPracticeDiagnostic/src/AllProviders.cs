@@ -357,7 +357,7 @@ namespace RptPracticeDiagnostic
         public decimal YTD_totalBrokenApptScheduledHours { get; set; }
 
         /// <summary>
-        /// This is broken hours as a percent of scheduled hours, set in CalulatePercents. It is 0
+        /// This is broken hours as a percent of scheduled hours, set in CalculatePercents. It is 0
         /// when nothing was scheduled.
         /// </summary>
         public decimal MTD_prevTotalBrokenApptPercentOfScheduled { get; set; }
@@ -576,7 +576,7 @@ namespace RptPracticeDiagnostic
             get; private set;
         }
         
-        #region regionOf CalulatedDecimals
+        #region regionOf CalculatedDecimals
         public decimal Next_totalDentistAvailableTime { get; set; }
         public decimal Next_totalHygienistAvailableTime { get; set; }
         
@@ -692,7 +692,7 @@ namespace RptPracticeDiagnostic
         /// and revenue lost) are filled by LoadAndCalculateData. This method gives meaningful
         /// percents only after that has run.
         /// </summary>
-        public void CalulatePercents()
+        public void CalculatePercents()
         {
             #region paitents percents
             // Each average is written only when its divisor is nonzero. Otherwise the field keeps

@@ -273,7 +273,7 @@ public class DatabaseData
          LoadPatientData(repStatusForm);                //patient data that aggregates across all providers
          repStatusForm.MarkProcessProgressComplete();
 
-         // Must run after the provider data is loaded and before CalulatePercents.
+         // Must run after the provider data is loaded and before CalculatePercents.
          if (m_filterOptions.NewPatAnalysis)
          {
             //Totals for all providers with New Patient Analysis
@@ -285,7 +285,7 @@ public class DatabaseData
             throw new Exception("Operation canceled");
          }
 
-         m_allProviders.CalulatePercents();
+         m_allProviders.CalculatePercents();
 
          repStatusForm.MarkProcessProgressComplete();
 

@@ -1508,7 +1508,7 @@ namespace RptPracticeDiagnostic
             tempRow.Actual = m_databaseData.Patient_Data.MTD_patientsWithCCVisitWithinVisitSpan.ToString("#,0");
 
             // benchmark
-            string benchmarkStr = GetBenchMarkString(m_otherBenchmarks.GetPatConCareBeginRange(), m_otherBenchmarks.GetPatConCaretEndRange());
+            string benchmarkStr = GetBenchMarkString(m_otherBenchmarks.GetPatConCareBeginRange(), m_otherBenchmarks.GetPatConCareEndRange());
             tempRow.BenchMark = benchmarkStr;
             // The compliance percent is checked against Pat_ConCare_CCL/CCH as a fraction range;
             // falling below it flags low continuing care compliance.

@@ -22,7 +22,7 @@ namespace RptPracticeDiagnostic
       private PrintPreviewDlg m_printDlg;
       private KpiCoverpage m_kpiCoverpageReport;
       private KeyPerformanceFormatter m_formatter;
-      private KeyPrefFromatData m_KeyPrefFormatter;
+      private KeyPrefFormatData m_KeyPrefFormatter;
       private KeyPerformance m_KeyPerformanceReport;
       private KeyPrefDetail m_KeyPrefDetailReport;
       private bool m_includeCoverPage;
@@ -35,7 +35,7 @@ namespace RptPracticeDiagnostic
       public KeyPerformanceRunner(AllProviders allProviders, DatabaseData databaseData)
       {
          m_formatter = new KeyPerformanceFormatter(allProviders, databaseData);
-         m_KeyPrefFormatter = new KeyPrefFromatData(allProviders, databaseData);
+         m_KeyPrefFormatter = new KeyPrefFormatData(allProviders, databaseData);
          m_printDlg = null;
          m_kpiCoverpageReport = null;
          m_crReportArray = null;
@@ -273,7 +273,7 @@ namespace RptPracticeDiagnostic
       /// each dialog is bound to a single report and data set. The detail part follows
       /// PrintDetailsReport, as in the preview.
       /// </summary>
-      private void CreateRreportFiles(string coverPage, string performance, string detail, CrystalDecisions.Shared.ExportFormatType formatType)
+      private void CreateReportFiles(string coverPage, string performance, string detail, CrystalDecisions.Shared.ExportFormatType formatType)
       {
          if (m_includeCoverPage)
          {
@@ -296,7 +296,7 @@ namespace RptPracticeDiagnostic
          }
       }
 
-      private void DeleteRreportFiles(string coverPage, string performance, string detail)
+      private void DeleteReportFiles(string coverPage, string performance, string detail)
       {
          if (File.Exists(coverPage))
          {
@@ -351,13 +351,13 @@ namespace RptPracticeDiagnostic
          string coverPage = reportDirectory + "KPICoverPage.RPT";
          string performance = reportDirectory + "KPIKeyPerformance.RPT";
          string detail = reportDirectory + "KPIDetail.RPT";
-         CreateRreportFiles(coverPage, performance, detail, CrystalDecisions.Shared.ExportFormatType.CrystalReport);
+         CreateReportFiles(coverPage, performance, detail, CrystalDecisions.Shared.ExportFormatType.CrystalReport);
          List<string> sZipInputFiles = new List<string>();
          sZipInputFiles.Add(coverPage);
          sZipInputFiles.Add(performance);
          sZipInputFiles.Add(detail);
          AdvisorUtilities.ZipAdvisorFiles(sZipInputFiles, now);
-         DeleteRreportFiles(coverPage, performance, detail);
+         DeleteReportFiles(coverPage, performance, detail);
       }
 
       /// <summary>

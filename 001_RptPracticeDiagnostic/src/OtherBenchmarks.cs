@@ -384,7 +384,7 @@ namespace RptPracticeDiagnostic
         /// This is the high end of the continuing-care range and is formatted as a percent like its
         /// begin value.
         /// </summary>
-        public string GetPatConCaretEndRange()
+        public string GetPatConCareEndRange()
         {
             return GetRangeValue(Pat_ConCare_CCH, true);
         }

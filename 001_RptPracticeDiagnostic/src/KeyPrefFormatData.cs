@@ -9,7 +9,7 @@ namespace RptPracticeDiagnostic
     /// totals row) in each section, and RowInformation the statistic rows, linked to their group by
     /// GroupID.
     /// </summary>
-    class KeyPrefFromatData
+    class KeyPrefFormatData
     {
         public KeyPrefDetailDataSet m_DataSet;
         public DataTable m_MainSectionDataTable;
@@ -31,7 +31,7 @@ namespace RptPracticeDiagnostic
         /// Only stores the sources and creates an empty dataset. No table is looked up and no row
         /// is added until FormatData runs.
         /// </summary>
-        public KeyPrefFromatData(AllProviders allProviders, DatabaseData databaseData)
+        public KeyPrefFormatData(AllProviders allProviders, DatabaseData databaseData)
         {
             m_allProviders = allProviders;
             m_databaseData = databaseData;
