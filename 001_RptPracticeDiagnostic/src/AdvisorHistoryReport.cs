@@ -156,7 +156,7 @@ namespace RptPracticeDiagnostic
 
                     TreeNode surveyNode = folderNode.Nodes.Add(nodeText);
 
-                    surveyNode.Tag = ParseFileName((String)nodeText);
+                    surveyNode.Tag = ParseFileName(nodeText);
 
                 }
 
