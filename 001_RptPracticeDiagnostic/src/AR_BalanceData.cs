@@ -739,14 +739,14 @@ namespace RptPracticeDiagnostic
         private decimal m_MTD_prevTotalScheduledTime;
         private decimal m_MTD_totalScheduledTime;
         private decimal m_YTD_totalScheduledTime;
-        private DateTime m_beginingOfYear;
+        private DateTime m_beginningOfYear;
         private DateTime m_previousMonth;
 
-        public AppointmentData(DateTime beginDate, DateTime reportDate, DateTime beginingOfYear, DateTime previousMonth)
+        public AppointmentData(DateTime beginDate, DateTime reportDate, DateTime beginningOfYear, DateTime previousMonth)
         {
             this.m_appointmentRecords = ApptRecord.BetweenDates(beginDate, reportDate);
             this.m_brokenApptRecords = ApptRecord.BetweenBrokenDates(beginDate, reportDate);
-            this.m_beginingOfYear = beginingOfYear;
+            this.m_beginningOfYear = beginningOfYear;
             this.m_previousMonth = previousMonth;
 
             m_MTD_prevTotalScheduledTime = new decimal(0);
@@ -769,7 +769,7 @@ namespace RptPracticeDiagnostic
                 {
                     m_MTD_totalScheduledTime += (decimal)record.AppointLen;
                 }
-                if (record.Date >= m_beginingOfYear)
+                if (record.Date >= m_beginningOfYear)
                 {
                     m_YTD_totalScheduledTime += (decimal)record.AppointLen;
                 }
@@ -783,9 +783,9 @@ namespace RptPracticeDiagnostic
         {
             get { return m_brokenApptRecords; }
         }
-        public DateTime BeginingOfYear
+        public DateTime BeginningOfYear
         {
-            get { return m_beginingOfYear; }
+            get { return m_beginningOfYear; }
         }
         public DateTime PreviousMonth
         {

@@ -318,7 +318,7 @@ namespace RptPracticeDiagnostic
         /// <summary>
         /// Only a zero denominator yields "0". Any other value is divided and formatted as money.
         /// </summary>
-        public string GetDivideString(decimal neumerator, decimal denominator)
+        public string GetDivideString(decimal numerator, decimal denominator)
         {
             string retVal = "";
             if (denominator == 0)
@@ -327,7 +327,7 @@ namespace RptPracticeDiagnostic
             }
             else
             {
-                retVal = Dtx.ReportBase.Utilities.GetMoneyString(Divide(neumerator, denominator), true);
+                retVal = Dtx.ReportBase.Utilities.GetMoneyString(Divide(numerator, denominator), true);
             }
 
             return retVal;
@@ -694,7 +694,7 @@ namespace RptPracticeDiagnostic
         /// </summary>
         public void CalculatePercents()
         {
-            #region paitents percents
+            #region patients percents
             // Each average is written only when its divisor is nonzero. Otherwise the field keeps
             // whatever value it already had.
             if (m_databaseData.Patient_Data.MTD_prevNewPatients != 0)
@@ -975,22 +975,22 @@ namespace RptPracticeDiagnostic
         /// rounded away from zero. For example, 3 / 8 with 0 decimals gives 37.5, which rounds to
         /// 38.
         /// </summary>
-        private decimal GetPercentFromValues(decimal neumerator, decimal denominator, int decimals)
+        private decimal GetPercentFromValues(decimal numerator, decimal denominator, int decimals)
         {
             decimal retVal = 0;
             if (denominator != 0)
-                retVal = Decimal.Round((neumerator / denominator) * 100, decimals, MidpointRounding.AwayFromZero);
+                retVal = Decimal.Round((numerator / denominator) * 100, decimals, MidpointRounding.AwayFromZero);
             return retVal;
         }
 
         /// <summary>
         /// This returns 0 instead of throwing when the denominator is 0.
         /// </summary>
-        private decimal Divide(decimal neumerator, decimal denominator)
+        private decimal Divide(decimal numerator, decimal denominator)
         {
             decimal retVal = 0;
             if (denominator != 0)
-                retVal = neumerator / denominator;
+                retVal = numerator / denominator;
             return retVal;
         }
 

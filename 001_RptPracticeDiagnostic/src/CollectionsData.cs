@@ -531,7 +531,7 @@ namespace RptPracticeDiagnostic
         private void CalculateInitialBalances(bool useCreateDate)
         {
             DateTime entryDate;
-            foreach (BalInitRecord balInitRecord in m_databaseData.m_ititialBalance)
+            foreach (BalInitRecord balInitRecord in m_databaseData.m_initialBalance)
             {
                 if (useCreateDate)
                 {

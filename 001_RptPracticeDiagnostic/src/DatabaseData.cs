@@ -60,7 +60,7 @@ public class DatabaseData
    public EntityCollection    m_patientPayments;
    public EntityCollection    m_insurancePayments;
    public EntityCollection    m_adjustments; 
-   public EntityCollection    m_ititialBalance;
+   public EntityCollection    m_initialBalance;
    public EntityCollection    m_financeAndLateCharges;
 
    public PatientData         Patient_Data { get; private set; }   
@@ -302,19 +302,19 @@ public class DatabaseData
       return success;
    }
 
-   public decimal GetPercentFromValues(decimal neumerator, decimal denominator)
+   public decimal GetPercentFromValues(decimal numerator, decimal denominator)
    {
-      return GetPercentFromValues(neumerator, denominator, 1);
+      return GetPercentFromValues(numerator, denominator, 1);
    }
 
-   public decimal GetPercentFromValues(decimal neumerator, decimal denominator, int decimals)
+   public decimal GetPercentFromValues(decimal numerator, decimal denominator, int decimals)
    {
       decimal percent = 0;
       if(denominator != 0)
       {
          // Rounds half away from zero, e.g. 1 of 8 with 1 decimal is 12.5, and with 0 decimals 13.
          // A zero denominator returns 0 rather than throwing.
-         percent = Math.Round((neumerator / denominator) * 100, decimals, MidpointRounding.AwayFromZero);
+         percent = Math.Round((numerator / denominator) * 100, decimals, MidpointRounding.AwayFromZero);
       }
 
       return percent;
@@ -582,7 +582,7 @@ private void FillTxCaseStatusRecordCollection()
          m_patientPayments = PatPaymentRecord.SelectByGreaterThanCreateDate(date);
          m_insurancePayments = InsPaymentRecord.SelectByGreaterThanCreateDate(date);
          m_adjustments = AdjustmentRecord.SelectByGreaterThanCreateDate(date);
-         m_ititialBalance = BalInitRecord.SelectByGreaterThanCreateDate(date);
+         m_initialBalance = BalInitRecord.SelectByGreaterThanCreateDate(date);
          m_financeAndLateCharges = FinAndLateChargeRecord.SelectByGreaterThanCreateDate(date);
       }
       else  //use ApptdDateTime
@@ -591,7 +591,7 @@ private void FillTxCaseStatusRecordCollection()
          m_patientPayments = PatPaymentRecord.SelectByGreaterThanDate(date);
          m_insurancePayments = InsPaymentRecord.SelectByGreaterThanDate(date);
          m_adjustments = AdjustmentRecord.SelectByGreaterThanDate(date);
-         m_ititialBalance = BalInitRecord.SelectByGreaterThanDate(date);
+         m_initialBalance = BalInitRecord.SelectByGreaterThanDate(date);
          m_financeAndLateCharges = FinAndLateChargeRecord.SelectByGreaterThanDate(date);
 
       }

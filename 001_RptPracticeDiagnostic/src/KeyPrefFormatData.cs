@@ -538,7 +538,7 @@ namespace RptPracticeDiagnostic
             m_RowInformationDataTable.Rows.Add(RowInformationRow);
             #endregion Average Hourly Production (scheduling stat)
 
-            #region Unfilled Hours (scheduling statt)
+            #region Unfilled Hours (scheduling stat)
             RowInformationRow = m_RowInformationDataTable.NewRow();
             RowInformationRow["RowName"] = "Unfilled Hours";
             RowInformationRow["GroupID"] = GroupID;
@@ -552,9 +552,9 @@ namespace RptPracticeDiagnostic
             RowInformationRow["ExtraMonth"] = Dtx.ReportBase.Utilities.GetMoneyString(providerData.Next_providerUnfilledHours);
             RowInformationRow["ExtraMonthPercent"] = "";
             m_RowInformationDataTable.Rows.Add(RowInformationRow);
-            #endregion Unfilled Hours (scheduling statt)
+            #endregion Unfilled Hours (scheduling stat)
 
-            #region Scheduled Hours (% practice) (schedlling stat)
+            #region Scheduled Hours (% practice) (scheduling stat)
             RowInformationRow = m_RowInformationDataTable.NewRow();
             RowInformationRow["RowName"] = "Scheduled Hours (% practice)";
             RowInformationRow["GroupID"] = GroupID;
@@ -570,7 +570,7 @@ namespace RptPracticeDiagnostic
             RowInformationRow["ExtraMonth"] = Dtx.ReportBase.Utilities.GetMoneyString(providerData.Next_providerScheduledTime);
             RowInformationRow["ExtraMonthPercent"] = providerData.Next_providerScheduledTimePercentOfTotalScheduled.ToString() + "%";
             m_RowInformationDataTable.Rows.Add(RowInformationRow);
-            #endregion Scheduled Hours (% practice) (schedlling stat)
+            #endregion Scheduled Hours (% practice) (scheduling stat)
             
             #region # of Broken Appts not re-appt’d (% practice) 
             RowInformationRow = m_RowInformationDataTable.NewRow();

@@ -497,7 +497,7 @@ namespace RptPracticeDiagnostic
 		{
 			DateTime		checkDate;
 			
-			foreach ( BalInitRecord record in m_databaseData.m_ititialBalance )
+			foreach ( BalInitRecord record in m_databaseData.m_initialBalance )
 			{
 				if ( useCreateDate )
 				{
@@ -791,7 +791,7 @@ namespace RptPracticeDiagnostic
 		/// it returns the numerator with " /0" appended instead of dividing. Example: 5000 over 40
 		/// hours gives 125.
 		/// </summary>
-		private string GetProductionString( decimal neumerator, decimal denominator )
+		private string GetProductionString( decimal numerator, decimal denominator )
 		{
 			string		productionString = "";
 			
@@ -799,12 +799,12 @@ namespace RptPracticeDiagnostic
 
 			if ( denominator == 0 )
 			{
-				aveProduction = neumerator;
+				aveProduction = numerator;
 				productionString = Utilities.GetMoneyString( aveProduction ) + " /0";
 			}
 			else
 			{
-				aveProduction = neumerator / denominator;
+				aveProduction = numerator / denominator;
 				productionString = Utilities.GetMoneyString( aveProduction );
 			}
 				

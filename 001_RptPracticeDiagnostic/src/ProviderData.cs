@@ -619,12 +619,12 @@ namespace RptPracticeDiagnostic
         /// Unlike Divide, this scales the result to a percentage before rounding. Example: 3 over 8
         /// with 1 decimal gives 37.5. A zero denominator gives 0.
         /// </summary>
-        private decimal GetPercentFromValues(decimal neumerator, decimal denominator, int decimals)
+        private decimal GetPercentFromValues(decimal numerator, decimal denominator, int decimals)
         {
             decimal toReturn = decimal.Zero;
             if (denominator != decimal.Zero)
             {
-                toReturn = decimal.Round((neumerator/ denominator) * new decimal(100), decimals, MidpointRounding.AwayFromZero);
+                toReturn = decimal.Round((numerator/ denominator) * new decimal(100), decimals, MidpointRounding.AwayFromZero);
             }
             return toReturn;
         }
@@ -633,13 +633,13 @@ namespace RptPracticeDiagnostic
         /// Rounds half away from zero, so 2.345 becomes 2.35 and -2.345 becomes -2.35. Banker's
         /// rounding would give 2.34. A zero denominator gives 0 rather than throwing.
         /// </summary>
-        public decimal Divide(decimal neumerator, decimal denominator, int decimals)
+        public decimal Divide(decimal numerator, decimal denominator, int decimals)
         {
             decimal toReturn = decimal.Zero;
 
             if (denominator != decimal.Zero)
             {
-                toReturn = decimal.Round((neumerator / denominator), decimals, MidpointRounding.AwayFromZero);
+                toReturn = decimal.Round((numerator / denominator), decimals, MidpointRounding.AwayFromZero);
             }
 
             return toReturn;

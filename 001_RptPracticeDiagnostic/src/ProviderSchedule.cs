@@ -158,7 +158,7 @@ namespace RptPracticeDiagnostic
 						m_Next_totalProviderScheduledTime += appt.AppointLen;
 					}
 					
-					if (appt.Date >= m_appointmentData.BeginingOfYear && appt.Date < m_databaseData.m_firstDayOfNextMonth)
+					if (appt.Date >= m_appointmentData.BeginningOfYear && appt.Date < m_databaseData.m_firstDayOfNextMonth)
 					{
 						m_YTD_totalProviderScheduledTime += appt.AppointLen;
 					}
@@ -196,7 +196,7 @@ namespace RptPracticeDiagnostic
 					}
 					
 
-					if (appt.BrokenDate >= m_appointmentData.BeginingOfYear && appt.BrokenDate < m_databaseData.m_firstDayOfNextMonth)
+					if (appt.BrokenDate >= m_appointmentData.BeginningOfYear && appt.BrokenDate < m_databaseData.m_firstDayOfNextMonth)
 					{
 						YTD_providerBrokenAppointments++;
 						YTD_providerBrokenApptScheduledHours += appt.AppointLen / 60.0m;
